@@ -19,7 +19,9 @@ namespace System.IO.Ports
             [ComponentModel.Description("\n")]
             LineFeed,
             [ComponentModel.Description("\r\n")]
-            CarriageReturnLineFeed
+            CarriageReturnLineFeed,
+            [ComponentModel.Description("")]
+            None
         }
         #region Properties
 
