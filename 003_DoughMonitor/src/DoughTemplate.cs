@@ -85,7 +85,7 @@ namespace DoughMonitor
         [XmlIgnore()]
         internal string XmlFullFilename => Path.Combine(Properties.Settings.Default.XmlSettingsFolder, XmlFileName);
 
-        internal string XmlFileName => FileName.GetSafeFilename("_");
+        internal string XmlFileName => StringExtensions.GetSafeFilename(FileName, "_");
 
         [XmlIgnore()]
         internal ToolTip PropertiesToolTip { get; private set; }

@@ -400,7 +400,7 @@ namespace DoughMonitor
                     }
                     else
                     {
-                        metadata = new MetadataSources(loadDefaults: true);
+                        metadata = new MetadataSources(initialization: true);
                     }
                     metaDataFilePath = Path.Combine(Properties.Settings.Default.XmlSettingsFolder, "MetaDataSource.xml");
                     if (MetadataSources.Serialize(metaDataFilePath, metadata))
@@ -415,7 +415,7 @@ namespace DoughMonitor
                     log.Debug("MetaDataFile: " + Properties.Settings.Default.MetaDataSourceFile);
                     metadata = MetadataSources.Deserialize(metaDataFilePath);
                 }
-                if (metadata == null) metadata = new MetadataSources(loadDefaults: true);
+                if (metadata == null) metadata = new MetadataSources(initialization: true);
                 log.Debug("MetaData loaded");
             }
         }

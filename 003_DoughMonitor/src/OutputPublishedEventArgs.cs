@@ -1,5 +1,5 @@
 using System;
-using RaisingPowerProbe;
+using static DoughMonitor.RaisingPowerProbe;
 
 namespace DoughMonitor
 {

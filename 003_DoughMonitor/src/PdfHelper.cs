@@ -26,7 +26,7 @@ namespace DoughMonitor
             iTextSharp.text.Image png = iTextSharp.text.Image.GetInstance(pngFileName);
             // The image keeps its aspect ratio and is anchored bottom-left with no margin, so any
             // leftover space falls to the right or top.
-            png.ScaleToFit(doc.PageSize);
+            png.ScaleToFit(doc.PageSize.Width, doc.PageSize.Height);
 
             png.SetAbsolutePosition(0, 0);
 

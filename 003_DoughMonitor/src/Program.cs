@@ -23,6 +23,8 @@ namespace DoughMonitor
             Application.ThreadException += Application_ThreadException;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            ReadArgumentForPlateauValue(args);
+            ReadArgumentForDeadVolumeCorrection(args);
             try
             {
                 LoadSplash();

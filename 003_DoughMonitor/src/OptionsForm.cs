@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DoughMonitor
+{
+    public class OptionsForm : Form
+    {
+    }
+}
