@@ -1487,7 +1487,6 @@ namespace DoughMonitor
                     if (!String.IsNullOrWhiteSpace(form.TextBoxText))
                     {
                         var newTemplate = new DoughTemplate(true) { Title = form.TextBoxText };
-                        newTemplate.Save();
                         newTemplate.InitiateUpdate(sender);
 
                         try
@@ -1548,7 +1547,6 @@ namespace DoughMonitor
                         originTemplate.CopyProperties(newTemplate);
                         
                         newTemplate.Title = form.TextBoxText;
-                        newTemplate.Save();
                         newTemplate.InitiateUpdate(sender);
 
                         try
