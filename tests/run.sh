@@ -4,7 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build DoughMonitor.slnx -v q -nologo || exit 1
 bash stubs/build-shim.sh || exit 1
-export XDG_DATA_HOME=$(mktemp -d) XDG_CONFIG_HOME=$(mktemp -d)
+export DOTNET_CLI_HOME="${DOTNET_CLI_HOME:-$HOME}" NUGET_PACKAGES="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
+export XDG_DATA_HOME=$(mktemp -d) XDG_CONFIG_HOME=$(mktemp -d) HOME=$(mktemp -d)
 rm -rf tests/TestResults
 LD_PRELOAD="$PWD/stubs/bin/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" \
     dotnet test tests/DoughMonitor.Tests.csproj --no-build --logger "trx;LogFileName=r.trx"
