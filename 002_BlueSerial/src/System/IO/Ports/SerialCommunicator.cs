@@ -323,7 +323,36 @@ namespace System.IO.Ports
 					throw; 
 				}
             }
+            StartMonoPoll();
+        }
 
+        static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
+        private int monoPolling;
+
+        /// <summary>
+        /// Mono never raises DataReceived, so under Mono one background loop watches BytesToRead
+        /// while the port is open and calls the handler the current mode has attached. It ends when
+        /// the port closes; the next OpenSerialPort starts it again.
+        /// </summary>
+        private void StartMonoPoll()
+        {
+            if (!isMono || System.Threading.Interlocked.Exchange(ref monoPolling, 1) == 1) { return; }
+            Task.Run(() =>
+            {
+                while (serialPort.IsOpen)
+                {
+                    try
+                    {
+                        if (serialPort.BytesToRead > 0 && broadcastEnabled) { BroadcastReceivedEventHandler(serialPort, null); }
+                        else if (serialPort.BytesToRead > 0 && RequestEnabled && receiveEnabled) { SerialDataReceivedEventHandler(serialPort, null); }
+                    }
+                    catch (Exception e) { log.Debug("Mono receive loop: ", e); }
+                    System.Threading.Thread.Sleep(10);
+                }
+                monoPolling = 0;
+                // A port opened again just as the loop ended gets a loop again.
+                if (serialPort.IsOpen) { StartMonoPoll(); }
+            });
         }
         public bool IsOpen
         {
