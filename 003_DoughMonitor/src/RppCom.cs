@@ -758,7 +758,7 @@ namespace DoughMonitor
                     return null;
                 }
                 SerialCom.EnableRequests();
-                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CR);
+                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CarriageReturn);
                 // The menu sequence expects ">>" for "&m", "CRITICAL ERROR" for "BS" and an echo
                 // of "2P". The value must then be echoed back before a closing "&m".
                 string ans = await Request("&m", addNewLine);
@@ -827,7 +827,7 @@ namespace DoughMonitor
                 await DisableBroadcast();
                 var valveOpen = RaisingPowerProbe.ValveOpen.ToString();
                 var valveSet = RaisingPowerProbe.ValveSet.ToString('.');
-                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CR);
+                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CarriageReturn);
 
                 var ans = await Request("&m", addNewLine);
                 if (!ans.Contains(">>"))
@@ -913,7 +913,7 @@ namespace DoughMonitor
                     return null;
                 }
                 SerialCom.EnableRequests();
-                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CR);
+                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CarriageReturn);
                 string ans = await Request("&m", addNewLine);
                 if (!ans.Contains(">>"))
                 {
@@ -966,7 +966,7 @@ namespace DoughMonitor
                     return false;
                 }
 
-                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CR);
+                SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CarriageReturn);
 
                 if (!await ChangeValveState(valveState))
                 {
@@ -998,7 +998,7 @@ namespace DoughMonitor
             // Any ValveState outside the three mapped values throws KeyNotFoundException.
             var valveStateValue = ValveStateValueMap[valveState];
             var valveStateValueString = valveStateValue.ToString('.');
-            SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CR);
+            SerialCom.SetNewLineCommand(SerialCommunicator.NewLineCommands.CarriageReturn);
             var ans = await Request("&m", addNewLine);
             if (!ans.Contains(">>"))
             {

@@ -1,6 +1,6 @@
 using EvteRex.Extensions;
 using System;
-using System.IO.Ports.SerialCommunicator;
+using static System.IO.Ports.SerialCommunicator;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
