@@ -18,7 +18,7 @@ shim=$here/bin/ptyshim.so
 exe=$here/RppHead/bin/Debug/net48/RppHead.exe
 mkdir -p "$dir" "$here/bin"
 [ -f "$shim" ] || gcc -shared -fPIC -o "$shim" "$here/ptyshim.c" -ldl
-[ -f "$exe" ] || dotnet build "$here/RppHead/RppHead.csproj" -v q -nologo
+dotnet build "$here/RppHead/RppHead.csproj" -v q -nologo >"$dir/build.log" || { cat "$dir/build.log"; exit 1; }
 
 start_head() { # <N> <id> <fw> <deadvol> <rate>
     local n=$1

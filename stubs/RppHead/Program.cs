@@ -18,13 +18,21 @@ using static System.FormattableString;
 namespace RppHead
 {
     /// <summary>
-    /// SerialReceiver that tells whether request bytes are waiting, so an unasked line does not
-    /// clear them away (Send clears the input buffer).
+    /// SerialReceiver that tells whether a request is waiting or being read, so an unasked line
+    /// neither clears it away (Send clears the input buffer) nor runs ahead of its answer.
     /// </summary>
     class HeadPort : SerialReceiver
     {
+        bool reading;
         public HeadPort(string portName) : base(portName, 19200) { }
-        public bool HasInput => serialPort.IsOpen && serialPort.BytesToRead > 0;
+        public bool HasInput => reading || (serialPort.IsOpen && serialPort.BytesToRead > 0);
+
+        protected override void SerialDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e)
+        {
+            reading = true;
+            try { base.SerialDataReceivedEventHandler(sender, e); }
+            finally { reading = false; }
+        }
     }
 
     class Program
@@ -90,8 +98,9 @@ namespace RppHead
                 lock (sync)
                 {
                     Step();
-                    // Quiet just after an answer, so a reply and an unasked line do not run together.
-                    if (broadcast && (DateTime.UtcNow - lastAnswer).TotalMilliseconds > 300 && !port.HasInput)
+                    // Quiet in the menu and just after an answer, so a reply and an unasked line do
+                    // not run together.
+                    if (broadcast && !inMenu && (DateTime.UtcNow - lastAnswer).TotalMilliseconds > 300 && !port.HasInput)
                     {
                         port.Send(Reading() + "\r\n");
                     }
