@@ -19,34 +19,13 @@ namespace RppHead
 {
     /// <summary>
     /// SerialReceiver that tells whether a request is waiting or being read, so an unasked line
-    /// neither clears it away (Send clears the input buffer) nor runs ahead of its answer, and
-    /// that does not block when nobody reads.
+    /// neither clears it away (Send clears the input buffer) nor runs ahead of its answer.
     /// </summary>
     class HeadPort : SerialReceiver
     {
         bool reading;
-        public HeadPort(string portName) : base(portName, 19200) { serialPort.WriteTimeout = 500; }
+        public HeadPort(string portName) : base(portName, 19200) { }
         public bool HasInput => reading || (serialPort.IsOpen && serialPort.BytesToRead > 0);
-
-        /// <summary>
-        /// Writes an answer, or an unasked line unless a request is waiting. With nobody reading
-        /// the other end, the pseudo-terminals fill up; then the text is dropped after 500 ms, as
-        /// on a real line, instead of blocking the head. Returns false when dropped.
-        /// </summary>
-        public bool Write(string text, bool unasked)
-        {
-            if (unasked && HasInput) { return true; }
-            try
-            {
-                if (unasked) { Send(text); } else { Answer(text); }
-                return true;
-            }
-            catch (TimeoutException)
-            {
-                sendEnabled = true;
-                return false;
-            }
-        }
 
         protected override void SerialDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e)
         {
@@ -81,7 +60,7 @@ namespace RppHead
         static int valveState;
         static bool valveOpen;
         // The head.
-        static bool broadcast, inMenu, dropping;
+        static bool broadcast, inMenu;
         static string pending;              // command waiting for its value
         static DateTime lastAnswer;
         static double onePointValue = 0.04, onePointHours, inspectionHours;
@@ -121,11 +100,9 @@ namespace RppHead
                     Step();
                     // Quiet in the menu and just after an answer, so a reply and an unasked line do
                     // not run together.
-                    if (broadcast && !inMenu && (DateTime.UtcNow - lastAnswer).TotalMilliseconds > 300 &&
-                        port.Write(Reading() + "\r\n", true) == dropping)
+                    if (broadcast && !inMenu && (DateTime.UtcNow - lastAnswer).TotalMilliseconds > 300 && !port.HasInput)
                     {
-                        dropping = !dropping;
-                        Log(dropping ? "nobody reads the port: unasked lines are dropped" : "unasked lines go out again");
+                        port.Send(Reading() + "\r\n");
                     }
                     if (tick % 60 == 0)
                     {
@@ -198,7 +175,7 @@ namespace RppHead
             {
                 string answer = Respond(command);
                 Log("> " + command + "   < " + answer.Replace("\r\n", " | "));
-                port.Write(answer + "\r\n", false);
+                port.Answer(answer + "\r\n");
             }
             lastAnswer = DateTime.UtcNow;
         }
