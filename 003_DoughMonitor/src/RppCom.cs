@@ -438,6 +438,7 @@ namespace DoughMonitor
                     return null;
                 }
 
+                IdReply = message;
                 string[] splits = message.Split(' ');
                 // The id is the first space-separated field, and a reply needs at least five
                 // fields to be accepted.
@@ -1114,6 +1115,10 @@ namespace DoughMonitor
         public string ComPortName { get; set; }
         public int SensorId { get; set; }
         public bool SensorIdHasLeadingZeros { get; set; }
+        /// <summary>
+        /// The last reply to "&i" that GetId accepted; it also names the firmware version.
+        /// </summary>
+        public string IdReply { get; private set; }
         protected Semaphore ComSemaphore { get; set; }
 
         protected string Response { get; set; }

@@ -20,8 +20,15 @@ namespace DoughMonitor
 
         public class Input
         {
-            public Input(string statusText) { }
-            public Input(System.DateTime timeStamp, double gasPressure, double cellPressure, double temperature) { }
+            public Input(string statusText)
+            {
+                IsHeating = statusText.Contains("Wait while sensor heats up");
+                SignalTooLow = statusText.Contains("Signal to low for measuring");
+            }
+            public Input(System.DateTime timeStamp, double gasPressure, double cellPressure, double temperature)
+            {
+                Concentration = 100 * gasPressure / cellPressure;
+            }
             public double RppTickCount { get; set; }
             public bool ValveIsOpen { get; set; }
             public double Concentration { get; set; }

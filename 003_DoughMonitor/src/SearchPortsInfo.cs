@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using EvteRex.Extensions;
 
 namespace DoughMonitor {
     public class SearchPortsInfo : Form {
@@ -39,6 +40,25 @@ namespace DoughMonitor {
             this.Location = Owner.Location;
             this.Left += (Owner.ClientSize.Width / 2) - (Width / 2);
             this.Top += (Owner.ClientSize.Height / 2) - (Height / 2);
+        }
+
+        /// <summary>
+        /// Shows one searched port; may be called from any thread.
+        /// </summary>
+        public void ShowProgress(TransferInfo info) {
+            int max = info.MaxPorts, number = info.CurrentPortNumber, id = info.LastID;
+            string current = info.CurrentPort, last = info.LastPort;
+            this.InvokeIfRequired(f => {
+                LabelCurrentPort.Text = current;
+                LabelLastPort.Text = last;
+                LabelLastID.Text = id.ToString();
+                if (id != 0) {
+                    LabelLastValidPort.Text = last;
+                    LabelLastValidID.Text = id.ToString();
+                }
+                ProgressBarSearchPorts.Maximum = max;
+                ProgressBarSearchPorts.Value = number;
+            });
         }
 
         protected override void Dispose(bool disposing) {
