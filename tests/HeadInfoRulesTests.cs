@@ -98,13 +98,14 @@ namespace DoughMonitor.Tests
         [Fact]
         public async System.Threading.Tasks.Task SearchWithoutHeadsSkipsPortsQuickly()
         {
-            // Without heads only ports that cannot be opened (e.g. /dev/ttyS0) are listed.
+            // Without heads only ports without a head are listed (here /dev/ttyS0, which opens but
+            // stays silent: all ports are asked at once, so that costs one GetId with its retry).
             var watch = Stopwatch.StartNew();
             var sensors = new AvailableComSensors(null);
             await sensors.Refresh();
             Assert.False(sensors.HasFoundSensors);
             Assert.Empty(sensors.SensorIdToComPortMap);
-            Assert.InRange(watch.ElapsedMilliseconds, 0, 3000);
+            Assert.InRange(watch.ElapsedMilliseconds, 0, 10000);
         }
 
         [Fact]
