@@ -313,7 +313,7 @@ namespace DoughMonitor
             return match.Success && int.Parse(match.Groups[1].Value) >= 3;
         }
 
-        private void Disconnect()
+        internal void Disconnect()
         {
             var rppCom = RppCom;
             if (rppCom == null)

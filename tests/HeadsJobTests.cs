@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using DoughMonitor;
+using DoughMonitor.Properties;
+using Xunit;
+
+namespace DoughMonitor.Tests
+{
+    /// <summary>
+    /// Two stand-in heads (stubs/start-heads.sh): 17453 with menu firmware 2.4.1 on /dev/ttyUSB0
+    /// and 21877 with menu-free firmware 3.1.2 on /dev/ttyUSB1. The tests open the ports, so they
+    /// run with LD_PRELOAD set to the pty shim.
+    /// </summary>
+    public sealed class StandInHeads : IDisposable
+    {
+        internal static readonly string Stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+
+        public StandInHeads()
+        {
+            Script("start-heads.sh");
+        }
+
+        internal static void Script(string name, string arguments = "")
+        {
+            using (var process = Process.Start(new ProcessStartInfo("bash", Path.Combine(Stubs, name) + " " + arguments) { UseShellExecute = false }))
+            {
+                process.WaitForExit();
+            }
+        }
+
+        /// <summary>
+        /// Stops one head and its socat pair, so its port vanishes.
+        /// </summary>
+        internal static void Stop(int n)
+        {
+            foreach (var pidFile in new[] { $"/tmp/rppheads/head{n}.pid", $"/tmp/rppheads/socat{n}.pid" })
+            {
+                Process.GetProcessById(int.Parse(File.ReadAllText(pidFile).Trim())).Kill();
+                File.Delete(pidFile);
+            }
+            Thread.Sleep(500);
+        }
+
+        public void Dispose()
+        {
+            Script("stop-heads.sh");
+        }
+    }
+
+    public class HeadsJobTests : IClassFixture<StandInHeads>
+    {
+        public HeadsJobTests()
+        {
+            Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        }
+
+        static void WaitFor(Func<bool> condition, int seconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed.TotalSeconds < seconds)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog (EnterTextForm, MessageBox) from inside its own loop.
+        /// </summary>
+        static void AnswerNextDialog(Action<Form> answer)
+        {
+            var timer = new System.Windows.Forms.Timer() { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null)
+                    return;
+                timer.Stop();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public async Task Job1_BothHeadsConnectAndShowHeatingThenTheConcentration()
+        {
+            // Fresh stand-ins, so they still heat up whatever test ran before.
+            StandInHeads.Stop(0);
+            StandInHeads.Stop(1);
+            StandInHeads.Script("start-heads.sh");
+            var sensors = new AvailableComSensors(null);
+            await sensors.Refresh();
+            Assert.Equal("/dev/ttyUSB0", sensors.SensorIdToComPortMap[17453]);
+            Assert.Equal("/dev/ttyUSB1", sensors.SensorIdToComPortMap[21877]);
+
+            var menuHead = new HeadInfo("/dev/ttyUSB0");
+            var menuFreeHead = new HeadInfo("/dev/ttyUSB1");
+            try
+            {
+                Assert.Equal(typeof(RppCom), menuHead.RppCom.GetType());
+                Assert.IsType<RppComMenuFree>(menuFreeHead.RppCom);
+                Assert.Equal("Head 21877 - /dev/ttyUSB1 - 21877", menuFreeHead.HeadInfoMenuStrip.Text);
+                Assert.True(File.Exists(Path.Combine(Settings.Default.XmlSettingsFolder, "HeadInfo_17453.xml")));
+                Assert.NotEqual(menuHead.CustomColor, menuFreeHead.CustomColor);
+
+                var timer = new System.Timers.Timer(1000);
+                menuHead.AddTimerForSensorUpdate(timer);
+                menuFreeHead.AddTimerForSensorUpdate(timer);
+                timer.Start();
+                // The stand-ins heat up for 20 s after their start.
+                WaitFor(() => menuHead.IsHeating && menuFreeHead.IsHeating, 10);
+                Assert.Equal("!Error!", menuHead.HeadInfoControl.Controls.Find("labelTime", true)[0].Text);
+                var hint = menuFreeHead.HeadInfoControl.Controls.Find("labelTime", true)[0];
+                WaitFor(() => !menuFreeHead.IsHeating && hint.Text.Contains("C:"), 30);
+                timer.Stop();
+            }
+            finally
+            {
+                menuHead.Disconnect();
+                menuFreeHead.Disconnect();
+            }
+        }
+
+        [Fact]
+        public async Task Job2_SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
+        {
+            StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
+            var sensors = new AvailableComSensors(null);
+            await sensors.Refresh();
+            Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
+            var head = new HeadInfo("/dev/ttyUSB5");
+            try
+            {
+                // A connected head's port is listed without being opened a second time.
+                await sensors.Refresh();
+                Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
+
+                StandInHeads.Stop(5);
+                try
+                {
+                    await head.RppCom.GetRppInput();
+                }
+                catch (IOException) { }
+                StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
+                var before = head.RppCom;
+
+                head.HeadInfoMenuStrip.HeadInfoContext.ReConnectMenuItem.PerformClick();
+
+                WaitFor(() => head.ComIsActive && head.RppCom != before, 15);
+                Assert.NotNull(await head.RppCom.GetRppInput());
+            }
+            finally
+            {
+                head.Disconnect();
+                StandInHeads.Stop(5);
+            }
+        }
+
+        [Fact]
+        public void Job3_RenameConfigureDeleteAndComeBackFromXml()
+        {
+            var head = new HeadInfo("/dev/ttyUSB0");
+            AnswerNextDialog(dialog =>
+            {
+                dialog.Controls.Find("textBoxEnterText", true)[0].Text = "Kopf A";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            head.HeadInfoMenuStrip.HeadInfoContext.RenameMenuItem.PerformClick();
+            Assert.Equal("Kopf A - /dev/ttyUSB0 - 17453", head.HeadInfoMenuStrip.Text);
+
+            using (var form = new Form())
+            {
+                var configuration = new HeadConfigurationControl(head);
+                form.Controls.Add(configuration);
+                form.Show();
+                // Load asks the head for its system report.
+                var onePointValue = configuration.Controls.Find("textBox1PointValue", true)[0];
+                WaitFor(() => onePointValue.Text == 0.04.ToString("F5"), 10);
+                Assert.NotEqual("unknown", configuration.Controls.Find("textBoxTodaysHours", true)[0].Text);
+                Assert.True(head.LastOnePointDeviceHours > 900);
+
+                var colours = (ComboBox)configuration.Controls.Find("ComboBoxPickColor", true)[0];
+                colours.SelectedItem = "Gold";
+                typeof(HeadConfigurationControl).GetMethod("ComboBoxPickColor_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(configuration, new object[] { colours, EventArgs.Empty });
+                ((CheckBox)configuration.Controls.Find("CheckBoxShowAlways", true)[0]).Checked = true;
+            }
+            head.Disconnect();
+
+            // The next start: the head comes back from its file and connects on its port.
+            var file = Path.Combine(Settings.Default.XmlSettingsFolder, "HeadInfo_17453.xml");
+            var map = new System.Collections.Generic.Dictionary<int, string>() { { 17453, "/dev/ttyUSB0" } };
+            var restored = HeadInfo.InitializeFromXml(file, map);
+            try
+            {
+                Assert.Empty(map);
+                Assert.True(restored.ComIsActive);
+                Assert.Equal("Kopf A", restored.CustomName);
+                Assert.Equal("Gold", restored.CustomColorName);
+                Assert.True(restored.ShowAlways);
+
+                object deleteSender = null;
+                restored.HeadInfoMenuStrip.DeleteHeadInfoClick += (s, e) => deleteSender = s;
+                AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.OK);
+                restored.HeadInfoMenuStrip.HeadInfoContext.DeleteMenuItem.PerformClick();
+                Assert.Same(restored.HeadInfoMenuStrip, deleteSender);
+                Assert.False(File.Exists(file));
+                Assert.True(File.Exists(Path.Combine(Settings.Default.XmlSettingsFolder, "deleted", "HeadInfo_17453.xml")));
+            }
+            finally
+            {
+                restored.Disconnect();
+            }
+        }
+    }
+}
