@@ -17,7 +17,7 @@ namespace DoughMonitor
 
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static int lastId;
-        private double nextRowMinute;
+        private long nextRowTicks;
 
         public RppLink(HeadInfo headInfo, DoughTemplate doughTemplate)
         {
@@ -144,19 +144,21 @@ namespace DoughMonitor
         private void RaisingPowerProbe_OutputPublished(object sender, OutputPublishedEventArgs e)
         {
             var output = e.Output;
-            var minute = output.TimeSinceStart.TotalMinutes;
+            var ticks = output.TimeSinceStart.Ticks;
             bool rowAdded = false;
             lock (DataTable)
             {
                 // The stopped probe repeats its last output, which must not log a second row.
-                if (DataTable.Rows.Count == 0 || minute >= nextRowMinute)
+                if (DataTable.Rows.Count == 0 || ticks >= nextRowTicks)
                 {
                     var row = DataTable.NewRow();
-                    row["Time"] = minute;
+                    row["Time"] = output.TimeSinceStart.TotalMinutes;
                     foreach (ActiveSeries series in Enum.GetValues(typeof(ActiveSeries)))
                         row[series.ToString()] = output[series];
                     DataTable.Rows.Add(row);
-                    nextRowMinute = minute + DoughTemplate.LoggingInterval_sec / 60.0;
+                    // Rows keep to the interval's grid, however the readings jitter.
+                    var step = TimeSpan.FromSeconds(Math.Max(1, DoughTemplate.LoggingInterval_sec)).Ticks;
+                    nextRowTicks = (ticks / step + 1) * step;
                     rowAdded = true;
                 }
             }
