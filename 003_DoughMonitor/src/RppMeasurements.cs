@@ -33,6 +33,7 @@ namespace DoughMonitor
         {
             public System.TimeSpan TimeSinceStart { get; set; }
             public PressureStatus PressureStatus { get; set; }
+            public double ProducedVolume { get; set; }
         }
 
         public Status State { get; }
