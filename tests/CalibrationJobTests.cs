@@ -1,0 +1,85 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading.Tasks;
+using DoughMonitor;
+using DoughMonitor.Properties;
+using Xunit;
+
+namespace DoughMonitor.Tests
+{
+    /// <summary>
+    /// Jobs of the calibration issue on one stand-in head (stubs/start-heads.sh add 7, dead volume
+    /// 680 ml = the default template's jar plus head volume), run under flock /tmp/rpp-heads.lock
+    /// with the pty shim preloaded (tests/run.sh).
+    /// </summary>
+    public class CalibrationJobTests : IDisposable
+    {
+        const string Port = "/dev/ttyUSB7";
+        readonly string pidFolder = "/tmp/rppheads";
+        readonly int plateauValueCount = Settings.Default.PlateauValueCount;
+        readonly HeadInfo head;
+
+        public CalibrationJobTests()
+        {
+            Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            Settings.Default.PlateauValueCount = 5;
+            Settings.Default.OnePointSlopeRange = 330;
+            Run("bash", "../../../../stubs/start-heads.sh add 7 17477 3.1.2 680 0");
+            head = new HeadInfo(Port);
+        }
+
+        public void Dispose()
+        {
+            Settings.Default.PlateauValueCount = plateauValueCount;
+            head.RppCom?.Dispose();
+            foreach (var pid in new[] { "head7.pid", "socat7.pid" })
+                Run("bash", $"-c \"kill $(cat {pidFolder}/{pid})\"");
+        }
+
+        static void Run(string file, string arguments) => Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false }).WaitForExit();
+
+        void Feed(string line) => File.AppendAllText(Path.Combine(pidFolder, "head7.in"), line + "\n");
+
+        async Task<bool> Calibrate(Func<CalibrationForm, Task<bool>> run, Action<CalibrationForm> during = null)
+        {
+            var link = new RppLink(head, new DoughTemplate(true));
+            Assert.True(link.Initialized);
+            head.CalibrationMode = true;
+            await link.StartMeasurement();
+            var form = new CalibrationForm(link);
+            var result = run(form);
+            during?.Invoke(form);
+            var success = await result;
+            await link.StopMeasurement();
+            head.CalibrationMode = false;
+            link.Close();
+            return success;
+        }
+
+        [Fact(Timeout = 180000)]
+        public async Task OnePointCalibrationOnAPlateauIsRecordedAndAProducingHeadIsRefused()
+        {
+            Assert.True(await Calibrate(f => f.OnePointCalibration()));
+            Assert.Equal(DateTime.Today, head.LastOnePointDate.Date);
+            Assert.False(head.HasCalibrationSpanError);
+            Assert.Contains("<LastOnePointDate>" + DateTime.Today.ToString("yyyy-MM-dd"), File.ReadAllText(Path.Combine(Settings.Default.XmlSettingsFolder, "HeadInfo_17477.xml")));
+
+            Feed("rate 3");
+            Assert.False(await Calibrate(f => f.OnePointCalibration()));
+            Assert.True(head.HasCalibrationSpanError);
+        }
+
+        [Fact(Timeout = 180000)]
+        public async Task VolumeInspectionPassesOnlyForTheInjectedVolume()
+        {
+            Assert.True(await Calibrate(f => f.VolumeInspection(), f => { Task.Delay(22000).Wait(); Feed("inject 30"); Task.Delay(4000).Wait(); f.EnterInjectedVolume(30); }));
+            Assert.True(head.LastVolumeInspectionSuccess);
+            Assert.Equal(DateTime.Today, head.LastVolumeInspectionDate.Date);
+
+            Assert.False(await Calibrate(f => f.VolumeInspection(), f => { Task.Delay(3000).Wait(); f.EnterInjectedVolume(30); }));
+            Assert.False(head.LastVolumeInspectionSuccess);
+            Assert.True(head.HasInspectionSpanError);
+        }
+    }
+}
