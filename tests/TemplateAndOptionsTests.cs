@@ -34,10 +34,13 @@ namespace DoughMonitor.Tests
                 Assert.Contains("Standard Start", DoughMonitorGui.AvailableTemplates.Keys);
 
                 var program = typeof(DoughMonitorGui).Assembly.GetType("DoughMonitor.Program");
+                var plateauValueCount = Settings.Default.PlateauValueCount;
                 foreach (var reader in new[] { "ReadArgumentForPlateauValue", "ReadArgumentForDeadVolumeCorrection" })
                     program.GetMethod(reader, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "PVC12", "dvcor" } });
                 Assert.Equal(12, Settings.Default.PlateauValueCount);
                 Assert.True(Settings.Default.UseDeadVolumeCorrection);
+                Settings.Default.PlateauValueCount = plateauValueCount;
+                Settings.Default.UseDeadVolumeCorrection = false;
             });
         }
 
