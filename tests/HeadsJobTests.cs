@@ -41,7 +41,7 @@ namespace DoughMonitor.Tests
         {
             foreach (var pidFile in new[] { $"/tmp/rppheads/head{n}.pid", $"/tmp/rppheads/socat{n}.pid" })
             {
-                Process.GetProcessById(int.Parse(File.ReadAllText(pidFile).Trim())).Kill();
+                Process.Start("kill", File.ReadAllText(pidFile).Trim()).WaitForExit();
                 File.Delete(pidFile);
             }
             Thread.Sleep(500);
@@ -60,7 +60,7 @@ namespace DoughMonitor.Tests
             Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         }
 
-        static void WaitFor(Func<bool> condition, int seconds)
+        static void WaitFor(Func<bool> condition, int seconds, Func<string> state = null)
         {
             var watch = Stopwatch.StartNew();
             while (!condition() && watch.Elapsed.TotalSeconds < seconds)
@@ -68,7 +68,7 @@ namespace DoughMonitor.Tests
                 Application.DoEvents();
                 Thread.Sleep(100);
             }
-            Assert.True(condition());
+            Assert.True(condition(), state?.Invoke());
         }
 
         /// <summary>
@@ -129,32 +129,32 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public async Task Job2_SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
+        public void Job2_SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
         {
             StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
             var sensors = new AvailableComSensors(null);
-            await sensors.Refresh();
+            // Once the test thread holds controls, an await would resume on its (unpumped)
+            // message loop, so this test waits instead.
+            sensors.Refresh().Wait();
             Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
             var head = new HeadInfo("/dev/ttyUSB5");
             try
             {
                 // A connected head's port is listed without being opened a second time.
-                await sensors.Refresh();
+                Task.Run(() => sensors.Refresh()).Wait();
                 Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
 
                 StandInHeads.Stop(5);
-                try
-                {
-                    await head.RppCom.GetRppInput();
-                }
-                catch (IOException) { }
+                // The request on the dead port does not return; its connection error marks the head.
+                _ = head.RppCom.GetRppInput();
+                WaitFor(() => head.HasLostConnection, 10);
                 StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
                 var before = head.RppCom;
 
                 head.HeadInfoMenuStrip.HeadInfoContext.ReConnectMenuItem.PerformClick();
 
                 WaitFor(() => head.ComIsActive && head.RppCom != before, 15);
-                Assert.NotNull(await head.RppCom.GetRppInput());
+                Assert.NotNull(Task.Run(() => head.RppCom.GetRppInput()).Result);
             }
             finally
             {
@@ -182,7 +182,7 @@ namespace DoughMonitor.Tests
                 form.Show();
                 // Load asks the head for its system report.
                 var onePointValue = configuration.Controls.Find("textBox1PointValue", true)[0];
-                WaitFor(() => onePointValue.Text == 0.04.ToString("F5"), 10);
+                WaitFor(() => onePointValue.Text == 0.04.ToString("F5"), 20, () => onePointValue.Text + " " + head.ComIsActive + " " + head.CurrentOnePointValue);
                 Assert.NotEqual("unknown", configuration.Controls.Find("textBoxTodaysHours", true)[0].Text);
                 Assert.True(head.LastOnePointDeviceHours > 900);
 

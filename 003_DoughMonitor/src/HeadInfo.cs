@@ -320,6 +320,8 @@ namespace DoughMonitor
                 return;
             RppCom = null;
             ComIsActive = false;
+            // A request on a dead port may never return; the next connection must not wait for it.
+            isUpdating = 0;
             rppCom.ConnectionError -= RppCom_ConnectionError;
             AvailableComSensors.PortsInUse.TryRemove(rppCom.ComPortName, out _);
             try
