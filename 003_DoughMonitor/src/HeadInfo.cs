@@ -92,7 +92,6 @@ namespace DoughMonitor
             }
             LastSerialCom = comPort;
             Save();
-            BuildControls();
         }
 
         /// <summary>
@@ -117,7 +116,6 @@ namespace DoughMonitor
             }
             if (comPort != null)
                 Task.Run(() => headInfo.Connect(comPort)).Wait();
-            headInfo.BuildControls();
             return headInfo;
         }
 
@@ -222,8 +220,15 @@ namespace DoughMonitor
         public double CurrentDeviceHours { get; set; }
         public double HeadVolume { get; set; }
         public RppCom RppCom { get; private set; }
-        public HeadInfoMenuStrip HeadInfoMenuStrip { get; private set; }
-        public HeadInfoControl HeadInfoControl { get; private set; }
+        /// <summary>
+        /// The menu entry and the panel are made on first use, which is the GUI thread: heads are
+        /// created on pool threads, and Mono shows no drop-down made there.
+        /// </summary>
+        public HeadInfoMenuStrip HeadInfoMenuStrip => headInfoMenuStrip ?? (headInfoMenuStrip = new HeadInfoMenuStrip(this));
+        private HeadInfoMenuStrip headInfoMenuStrip;
+
+        public HeadInfoControl HeadInfoControl => headInfoControl ?? (headInfoControl = CreateHeadInfoControl());
+        private HeadInfoControl headInfoControl;
         public MethodSelectionControl MethodSelectionControl { get; set; }
         public PictureBox PictureLostConnection { get; } = new PictureBox();
         public PictureBox PictureHeating { get; } = new PictureBox();
@@ -424,7 +429,7 @@ namespace DoughMonitor
                     return;
                 IsHeating = input.IsHeating;
                 SignalTooLow = input.SignalTooLow;
-                HeadInfoControl?.ShowConcentration(input);
+                headInfoControl?.ShowConcentration(input);
             }
             catch (IOException ex)
             {
@@ -478,11 +483,10 @@ namespace DoughMonitor
         #endregion
 
         #region GUI
-        private void BuildControls()
+        private HeadInfoControl CreateHeadInfoControl()
         {
-            HeadInfoMenuStrip = new HeadInfoMenuStrip(this);
-            HeadInfoControl = new HeadInfoControl(this);
-            var toolTip = HeadInfoControl.PictureToolTip;
+            var control = new HeadInfoControl(this);
+            var toolTip = control.PictureToolTip;
             toolTip.SetToolTip(PictureLostConnection, LocalisationStrings.ConnectionBrokenInfo);
             toolTip.SetToolTip(PictureHeating, LocalisationStrings.WaitWhileSensorHeatsUp);
             toolTip.SetToolTip(PictureLowSignal, LocalisationStrings.SignalTooLowErrorMessage);
@@ -494,6 +498,7 @@ namespace DoughMonitor
             toolTip.SetToolTip(PictureConcentrationLevel, LocalisationStrings.StartConcentrationTooHigh);
             toolTip.SetToolTip(PictureReportLog, Path.GetFileName(Settings.Default.ProtocolFile));
             toolTip.SetToolTip(PictureReportPdf, "PDF");
+            return control;
         }
 
         /// <summary>
@@ -509,9 +514,15 @@ namespace DoughMonitor
             picture.Visible = false;
         }
 
-        private static bool Show(PictureBox picture, bool visible)
+        /// <summary>
+        /// Through the panel, which lives on the GUI thread, once it exists.
+        /// </summary>
+        private bool Show(PictureBox picture, bool visible)
         {
-            picture.InvokeIfRequired(p => p.Visible = visible);
+            if (headInfoControl == null)
+                picture.Visible = visible;
+            else
+                headInfoControl.InvokeIfRequired(c => picture.Visible = visible);
             return visible;
         }
         #endregion
