@@ -110,14 +110,17 @@ namespace DoughMonitor.Tests
                 Assert.True(File.Exists(Path.Combine(Settings.Default.XmlSettingsFolder, "HeadInfo_17453.xml")));
                 Assert.NotEqual(menuHead.CustomColor, menuFreeHead.CustomColor);
 
+                // The GUI makes the panels before it starts the timer.
+                var menuHeadPanel = menuHead.HeadInfoControl;
+                var hint = menuFreeHead.HeadInfoControl.Controls.Find("labelTime", true)[0];
                 var timer = new System.Timers.Timer(1000);
                 menuHead.AddTimerForSensorUpdate(timer);
                 menuFreeHead.AddTimerForSensorUpdate(timer);
                 timer.Start();
                 // The stand-ins heat up for 20 s after their start.
                 WaitFor(() => menuHead.IsHeating && menuFreeHead.IsHeating, 10);
-                Assert.Equal("!Error!", menuHead.HeadInfoControl.Controls.Find("labelTime", true)[0].Text);
-                var hint = menuFreeHead.HeadInfoControl.Controls.Find("labelTime", true)[0];
+                Assert.Equal("!Error!", menuHeadPanel.Controls.Find("labelTime", true)[0].Text);
+                Assert.True(menuHead.PictureHeating.Visible);
                 WaitFor(() => !menuFreeHead.IsHeating && hint.Text.Contains("C:"), 30);
                 timer.Stop();
             }
@@ -166,6 +169,9 @@ namespace DoughMonitor.Tests
         [Fact]
         public void Job3_RenameConfigureDeleteAndComeBackFromXml()
         {
+            // The dialogs resume on this thread's message loop, which WaitFor pumps; a context
+            // left by an earlier test may belong to another thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var head = new HeadInfo("/dev/ttyUSB0");
             AnswerNextDialog(dialog =>
             {

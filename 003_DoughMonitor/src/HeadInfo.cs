@@ -331,7 +331,10 @@ namespace DoughMonitor
             AvailableComSensors.PortsInUse.TryRemove(rppCom.ComPortName, out _);
             try
             {
-                rppCom.Dispose();
+                // Closed, not disposed: a request still waiting on a dead port releases the
+                // port's semaphore when it ends, and under Mono releasing a disposed one aborts
+                // the process.
+                rppCom.Close();
             }
             catch (Exception ex)
             {

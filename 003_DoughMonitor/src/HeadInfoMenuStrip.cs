@@ -55,7 +55,7 @@ namespace DoughMonitor
             HeadInfoContext.ReConnectMenuItem.Enabled = !running;
             HeadInfoContext.RenameMenuItem.Enabled = !running;
             HeadInfoContext.StartOnePointMenuItem.Enabled = ready;
-            HeadInfoContext.StartInspectionMenuItem.Enabled = ready && headInfo.HeadInfoControl?.DoughTemplate != null;
+            HeadInfoContext.StartInspectionMenuItem.Enabled = ready && headInfo.HeadInfoControl.DoughTemplate != null;
             HeadInfoContext.DeleteMenuItem.Enabled = !running;
         }
 
@@ -98,8 +98,6 @@ namespace DoughMonitor
             using (var form = new Form()
             {
                 Text = headInfo.CustomName,
-                AutoSize = true,
-                AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 FormBorderStyle = FormBorderStyle.FixedDialog,
                 MaximizeBox = false,
                 MinimizeBox = false,
@@ -109,7 +107,10 @@ namespace DoughMonitor
             {
                 var configurationControl = new HeadConfigurationControl(headInfo);
                 configurationControl.ButtonOKClick += (s, a) => form.Close();
+                // The expert options change the control's height.
+                configurationControl.SizeChanged += (s, a) => form.ClientSize = configurationControl.Size;
                 form.Controls.Add(configurationControl);
+                form.ClientSize = configurationControl.Size;
                 form.ShowDialog();
             }
         }
