@@ -42,7 +42,7 @@ if [ "$1" = add ]; then
     [ $# -eq 6 ] || { echo "usage: $0 add <N> <id> <fw> <deadvol ml> <rate ml/min>" >&2; exit 2; }
     start_head "$2" "$3" "$4" "$5" "$6"
 else
-    start_head 0 17453 2.4.1 500 2
-    start_head 1 000021877 3.1.2 500 3
+    start_head 0 17453 2.4.1 645 2
+    start_head 1 000021877 3.1.2 645 3
 fi
 echo "LD_PRELOAD=$shim"
