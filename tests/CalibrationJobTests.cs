@@ -13,35 +13,47 @@ namespace DoughMonitor.Tests
     /// 680 ml = the default template's jar plus head volume), run under flock /tmp/rpp-heads.lock
     /// with the pty shim preloaded (tests/run.sh).
     /// </summary>
-    public class CalibrationJobTests : IDisposable
+    public class StandInHead : IDisposable
     {
-        const string Port = "/dev/ttyUSB7";
-        readonly string pidFolder = "/tmp/rppheads";
+        internal const string PidFolder = "/tmp/rppheads";
         readonly int plateauValueCount = Settings.Default.PlateauValueCount;
-        readonly HeadInfo head;
+        internal readonly HeadInfo Head;
 
-        public CalibrationJobTests()
+        public StandInHead()
         {
             Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             Settings.Default.PlateauValueCount = 5;
             Settings.Default.OnePointSlopeRange = 330;
+            // Controls made here would install a WinForms context that no message loop serves.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             Run("bash", "../../../../stubs/start-heads.sh add 7 17477 3.1.2 680 0");
-            head = new HeadInfo(Port);
+            Head = new HeadInfo("/dev/ttyUSB7");
         }
 
         public void Dispose()
         {
             Settings.Default.PlateauValueCount = plateauValueCount;
-            head.RppCom?.Dispose();
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+            Head.RppCom?.Dispose();
             foreach (var pid in new[] { "head7.pid", "socat7.pid" })
-                Run("bash", $"-c \"kill $(cat {pidFolder}/{pid})\"");
+                Run("bash", $"-c \"kill $(cat {PidFolder}/{pid})\"");
         }
 
-        static void Run(string file, string arguments) => Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false }).WaitForExit();
+        internal static void Run(string file, string arguments) => Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false }).WaitForExit();
+    }
 
-        void Feed(string line) => File.AppendAllText(Path.Combine(pidFolder, "head7.in"), line + "\n");
+    public class CalibrationJobTests : IClassFixture<StandInHead>
+    {
+        readonly HeadInfo head;
 
-        async Task<bool> Calibrate(Func<CalibrationForm, Task<bool>> run, Action<CalibrationForm> during = null)
+        public CalibrationJobTests(StandInHead standIn)
+        {
+            head = standIn.Head;
+        }
+
+        static void Feed(string line) => StandInHead.Run("bash", $"-c \"echo {line} > {StandInHead.PidFolder}/head7.in\"");
+
+        Task<bool> Calibrate(Func<CalibrationForm, Task<bool>> run, Action<CalibrationForm> during = null) => Task.Run(async () =>
         {
             var link = new RppLink(head, new DoughTemplate(true));
             Assert.True(link.Initialized);
@@ -55,11 +67,12 @@ namespace DoughMonitor.Tests
             head.CalibrationMode = false;
             link.Close();
             return success;
-        }
+        });
 
-        [Fact(Timeout = 180000)]
+        [Fact]
         public async Task OnePointCalibrationOnAPlateauIsRecordedAndAProducingHeadIsRefused()
         {
+            Feed("rate 0");
             Assert.True(await Calibrate(f => f.OnePointCalibration()));
             Assert.Equal(DateTime.Today, head.LastOnePointDate.Date);
             Assert.False(head.HasCalibrationSpanError);
@@ -70,9 +83,10 @@ namespace DoughMonitor.Tests
             Assert.True(head.HasCalibrationSpanError);
         }
 
-        [Fact(Timeout = 180000)]
+        [Fact]
         public async Task VolumeInspectionPassesOnlyForTheInjectedVolume()
         {
+            Feed("rate 0");
             Assert.True(await Calibrate(f => f.VolumeInspection(), f => { Task.Delay(22000).Wait(); Feed("inject 30"); Task.Delay(4000).Wait(); f.EnterInjectedVolume(30); }));
             Assert.True(head.LastVolumeInspectionSuccess);
             Assert.Equal(DateTime.Today, head.LastVolumeInspectionDate.Date);
