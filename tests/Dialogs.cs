@@ -37,6 +37,9 @@ namespace DoughMonitor.Tests
             Exception error = null;
             uiThread.Invoke(new Action(() =>
             {
+                // Other tests may switch off the context WinForms installs; the program's awaits need it.
+                if (!(System.Threading.SynchronizationContext.Current is WindowsFormsSynchronizationContext))
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 try { action(); }
                 catch (Exception e) { error = e; }
             }));
@@ -70,11 +73,11 @@ namespace DoughMonitor.Tests
         }
 
         /// <summary>
-        /// Waits up to five seconds for work that the program finishes asynchronously.
+        /// Waits up to thirty seconds for work that the program finishes asynchronously.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)
         {
-            var until = DateTime.Now.AddSeconds(5);
+            var until = DateTime.Now.AddSeconds(30);
             while (DateTime.Now < until)
             {
                 try

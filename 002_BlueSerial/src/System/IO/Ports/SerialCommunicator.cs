@@ -337,7 +337,8 @@ namespace System.IO.Ports
         private void StartMonoPoll()
         {
             if (!isMono || System.Threading.Interlocked.Exchange(ref monoPolling, 1) == 1) { return; }
-            Task.Run(() =>
+            // Its own thread: a pool thread held by every open port would starve the pool.
+            Task.Factory.StartNew(() =>
             {
                 while (serialPort.IsOpen)
                 {
@@ -352,7 +353,7 @@ namespace System.IO.Ports
                 monoPolling = 0;
                 // A port opened again just as the loop ended gets a loop again.
                 if (serialPort.IsOpen) { StartMonoPoll(); }
-            });
+            }, TaskCreationOptions.LongRunning);
         }
         public bool IsOpen
         {
