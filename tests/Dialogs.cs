@@ -25,6 +25,9 @@ namespace DoughMonitor.Tests
                 var ready = new System.Threading.ManualResetEventSlim();
                 var thread = new System.Threading.Thread(() =>
                 {
+                    // Mono posts every WinForms context's work to one control, made on the thread
+                    // that first makes such a context: that must be this one, the pumped one.
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     uiThread = new Control();
                     uiThread.CreateControl();
                     ready.Set();
@@ -46,6 +49,12 @@ namespace DoughMonitor.Tests
             if (error != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
+
+        /// <summary>
+        /// Starts the UI thread before any test makes a control on its own thread.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void StartUiThread() => OnUiThread(() => { });
 
         public static void Answer(Action run, params Action<Form>[] answers)
         {
@@ -75,9 +84,9 @@ namespace DoughMonitor.Tests
         /// <summary>
         /// Waits up to thirty seconds for work that the program finishes asynchronously.
         /// </summary>
-        public static bool WaitFor(Func<bool> condition)
+        public static bool WaitFor(Func<bool> condition, int seconds = 30)
         {
-            var until = DateTime.Now.AddSeconds(30);
+            var until = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < until)
             {
                 try
@@ -110,4 +119,11 @@ namespace DoughMonitor.Tests
         public static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The attribute C# looks for; .NET Framework 4.8 lacks it.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DoughMonitor;
 using DoughMonitor.Properties;
 using Xunit;
+using static DoughMonitor.Tests.Dialogs;
 
 namespace DoughMonitor.Tests
 {
@@ -60,34 +61,6 @@ namespace DoughMonitor.Tests
             Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
         }
 
-        static void WaitFor(Func<bool> condition, int seconds, Func<string> state = null)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed.TotalSeconds < seconds)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            Assert.True(condition(), state?.Invoke());
-        }
-
-        /// <summary>
-        /// Answers the next modal dialog (EnterTextForm, MessageBox) from inside its own loop.
-        /// </summary>
-        static void AnswerNextDialog(Action<Form> answer)
-        {
-            var timer = new System.Windows.Forms.Timer() { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null)
-                    return;
-                timer.Stop();
-                answer(dialog);
-            };
-            timer.Start();
-        }
-
         [Fact]
         public async Task Job1_BothHeadsConnectAndShowHeatingThenTheConcentration()
         {
@@ -118,10 +91,10 @@ namespace DoughMonitor.Tests
                 menuFreeHead.AddTimerForSensorUpdate(timer);
                 timer.Start();
                 // The stand-ins heat up for 20 s after their start.
-                WaitFor(() => menuHead.IsHeating && menuFreeHead.IsHeating, 10);
+                Assert.True(WaitFor(() => menuHead.IsHeating && menuFreeHead.IsHeating, 10));
                 Assert.Equal("!Error!", menuHeadPanel.Controls.Find("labelTime", true)[0].Text);
                 Assert.True(menuHead.PictureHeating.Visible);
-                WaitFor(() => !menuFreeHead.IsHeating && hint.Text.Contains("C:"), 30);
+                Assert.True(WaitFor(() => !menuFreeHead.IsHeating && hint.Text.Contains("C:")));
                 timer.Stop();
             }
             finally
@@ -150,13 +123,13 @@ namespace DoughMonitor.Tests
                 StandInHeads.Stop(5);
                 // The request on the dead port does not return; its connection error marks the head.
                 _ = head.RppCom.GetRppInput();
-                WaitFor(() => head.HasLostConnection, 10);
+                Assert.True(WaitFor(() => head.HasLostConnection, 10));
                 StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
                 var before = head.RppCom;
 
                 head.HeadInfoMenuStrip.HeadInfoContext.ReConnectMenuItem.PerformClick();
 
-                WaitFor(() => head.ComIsActive && head.RppCom != before, 15);
+                Assert.True(WaitFor(() => head.ComIsActive && head.RppCom != before, 15));
                 Assert.NotNull(Task.Run(() => head.RppCom.GetRppInput()).Result);
             }
             finally
@@ -167,18 +140,14 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public void Job3_RenameConfigureDeleteAndComeBackFromXml()
+        public void Job3_RenameConfigureDeleteAndComeBackFromXml() => OnUiThread(() =>
         {
-            // The dialogs resume on this thread's message loop, which WaitFor pumps; a context
-            // left by an earlier test may belong to another thread.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var head = new HeadInfo("/dev/ttyUSB0");
-            AnswerNextDialog(dialog =>
+            Answer(() => head.HeadInfoMenuStrip.HeadInfoContext.RenameMenuItem.PerformClick(), dialog =>
             {
                 dialog.Controls.Find("textBoxEnterText", true)[0].Text = "Kopf A";
                 dialog.DialogResult = DialogResult.OK;
             });
-            head.HeadInfoMenuStrip.HeadInfoContext.RenameMenuItem.PerformClick();
             Assert.Equal("Kopf A - /dev/ttyUSB0 - 17453", head.HeadInfoMenuStrip.Text);
 
             using (var form = new Form())
@@ -188,7 +157,7 @@ namespace DoughMonitor.Tests
                 form.Show();
                 // Load asks the head for its system report.
                 var onePointValue = configuration.Controls.Find("textBox1PointValue", true)[0];
-                WaitFor(() => onePointValue.Text == 0.04.ToString("F5"), 20, () => onePointValue.Text + " " + head.ComIsActive + " " + head.CurrentOnePointValue);
+                Assert.True(WaitFor(() => onePointValue.Text == 0.04.ToString("F5"), 20), onePointValue.Text + " " + head.ComIsActive + " " + head.CurrentOnePointValue);
                 Assert.NotEqual("unknown", configuration.Controls.Find("textBoxTodaysHours", true)[0].Text);
                 Assert.True(head.LastOnePointDeviceHours > 900);
 
@@ -214,8 +183,7 @@ namespace DoughMonitor.Tests
 
                 object deleteSender = null;
                 restored.HeadInfoMenuStrip.DeleteHeadInfoClick += (s, e) => deleteSender = s;
-                AnswerNextDialog(dialog => dialog.DialogResult = DialogResult.OK);
-                restored.HeadInfoMenuStrip.HeadInfoContext.DeleteMenuItem.PerformClick();
+                Answer(() => restored.HeadInfoMenuStrip.HeadInfoContext.DeleteMenuItem.PerformClick(), Ok);
                 Assert.Same(restored.HeadInfoMenuStrip, deleteSender);
                 Assert.False(File.Exists(file));
                 Assert.True(File.Exists(Path.Combine(Settings.Default.XmlSettingsFolder, "deleted", "HeadInfo_17453.xml")));
@@ -224,6 +192,6 @@ namespace DoughMonitor.Tests
             {
                 restored.Disconnect();
             }
-        }
+        });
     }
 }
