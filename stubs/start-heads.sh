@@ -10,6 +10,7 @@
 # head<N>.in read as the stand-in's standard input:
 #   echo "inject 20" > /tmp/rppheads/head0.in    puts 20 ml of gas into the jar at once
 #   echo "rate 0" > /tmp/rppheads/head0.in       sets the production rate (ml/min)
+#   echo "valve 1" > /tmp/rppheads/head0.in      keeps the valve open (0 threshold control, 2 closed)
 # The program opening the ports under Mono needs LD_PRELOAD=<this folder>/bin/ptyshim.so.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
@@ -35,6 +36,8 @@ start_head() { # <N> <id> <fw> <deadvol> <rate>
     # Opened read-write, the FIFO never reports end of input between two writers.
     LD_PRELOAD=$shim mono "$exe" /tmp/rpphead$n "$@" <>"$dir/head$n.in" >"$dir/head$n.log" 2>&1 &
     echo $! >"$dir/head$n.pid"
+    # Ready once it has opened its port and logged its first line.
+    for _ in $(seq 100); do [ -s "$dir/head$n.log" ] && break; sleep 0.1; done
     echo "head $n: /dev/ttyUSB$n, id $1, firmware $2, dead volume $3 ml, rate $4 ml/min, log $dir/head$n.log"
 }
 

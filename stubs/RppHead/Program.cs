@@ -6,7 +6,8 @@
 // (RppCom), 3.x and later the menu-free one (RppComMenuFree).
 //   mono RppHead.exe <port> <sensor id> <firmware version> <dead volume ml> <production rate ml/min>
 // Lines on standard input: "inject <ml>" puts that gas volume (air, as from a syringe) into the jar
-// at once, "rate <ml/min>" changes the production rate.
+// at once, "rate <ml/min>" changes the production rate, "valve <0|1|2>" leaves the valve in threshold
+// control, always open or always closed, as a "&#" command would.
 using System;
 using System.Diagnostics;
 using System.Globalization;
@@ -269,9 +270,10 @@ namespace RppHead
                     {
                         if (words[0] == "inject") { injectPending += x; Log(Invariant($"inject {x} ml")); continue; }
                         if (words[0] == "rate") { rate = x; Log(Invariant($"rate {x} ml/min")); continue; }
+                        if (words[0] == "valve" && x <= 2 && x == Math.Floor(x)) { valveState = (int)x; Log(ValveSetting(Invariant($"valve state {x} by hand"))); continue; }
                     }
                 }
-                Log("not understood: " + line + " (inject <ml> | rate <ml/min>)");
+                Log("not understood: " + line + " (inject <ml> | rate <ml/min> | valve <0|1|2>)");
             }
         }
 
