@@ -28,15 +28,17 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public void NewCalibrationHoursGetTodaysDateOnlyOnce()
+        public void ChangedCalibrationHoursGetTodaysDate_AHeadsFirstOnesAnUnknownDate()
         {
             var head = new HeadInfo();
             Assert.True(head.ApplySysInfo(Report));
             Assert.Equal(1200, head.LastOnePointDeviceHours);
-            Assert.Equal(DateTime.Today, head.LastOnePointDate.Date);
+            Assert.Equal(default(DateTime), head.LastOnePointDate);
             Assert.Equal(1100.25, head.LastVolumeInspectionDeviceHours);
+            Assert.True(head.ApplySysInfo(Report.Replace("Inspection Hours : 1100.25", "Inspection Hours : 1230")));
+            Assert.Equal(DateTime.Today, head.LastVolumeInspectionDate.Date);
             Assert.Equal(0.98765, head.CurrentOnePointValue);
-            Assert.False(head.ApplySysInfo(Report));
+            Assert.False(head.ApplySysInfo(Report.Replace("Inspection Hours : 1100.25", "Inspection Hours : 1230")));
             // An empty report (GetSysInfo's answer to a wrong reply) keeps the known values.
             Assert.False(head.ApplySysInfo(""));
             Assert.Equal(1234.5, head.CurrentDeviceHours);

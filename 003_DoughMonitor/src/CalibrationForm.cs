@@ -41,15 +41,15 @@ namespace DoughMonitor
         readonly Label labelInfo = new Label { AutoSize = true, MaximumSize = new Size(380, 0) };
         readonly Label labelValue = new Label { AutoSize = true, Font = new Font(SystemFonts.DefaultFont.FontFamily, 12f) };
         readonly Label labelResult = new Label { AutoSize = true, MaximumSize = new Size(380, 0) };
-        readonly NumericUpDown numericVolume = new NumericUpDown { Maximum = 1000, DecimalPlaces = 1, Width = 80, Visible = false };
-        readonly Button buttonCheck = new Button { Text = "Check", Visible = false };
+        readonly NumericUpDown numericVolume = new NumericUpDown { Maximum = 1000, DecimalPlaces = 1, Width = 80 };
+        readonly Button buttonCheck = new Button { Text = "Check" };
         readonly Button buttonClose = new Button { Text = "Close" };
 
         public CalibrationForm(RppLink rppLink)
         {
             RppLink = rppLink;
             var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(10) };
-            var volumeRow = new FlowLayoutPanel { AutoSize = true };
+            var volumeRow = new FlowLayoutPanel { AutoSize = true, Visible = false };
             volumeRow.Controls.AddRange(new Control[] { numericVolume, new Label { Text = ConstantStrings._ml, AutoSize = true }, buttonCheck });
             panel.Controls.AddRange(new Control[] { labelInfo, labelValue, volumeRow, labelResult, buttonClose });
             Controls.Add(panel);
@@ -70,7 +70,7 @@ namespace DoughMonitor
         {
             Text = LocalisationStrings.StartVolumeInspectionButton + ConstantStrings._MinusWithSpaces + HeadInfo.CustomName;
             labelInfo.Text = $"Inject a known gas volume into the jar, enter it and press Check when the produced volume has settled. The inspection passes within ±{VolumeTolerancePercent} %.";
-            inspection = numericVolume.Visible = buttonCheck.Visible = true;
+            inspection = numericVolume.Parent.Visible = true;
             Show(owner);
             return VolumeInspection();
         }

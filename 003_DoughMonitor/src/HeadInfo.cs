@@ -352,8 +352,8 @@ namespace DoughMonitor
 
         /// <summary>
         /// Reads the system report: operating hours, one-point value and the hours of the last
-        /// one-point calibration and volume inspection. New calibration hours get today's date
-        /// and are saved.
+        /// one-point calibration and volume inspection. Calibration hours that changed since the
+        /// last report get today's date; a head's first hours keep an unknown date. Both are saved.
         /// </summary>
         public async void RequestSysInfo()
         {
@@ -383,14 +383,16 @@ namespace DoughMonitor
             bool changed = false;
             if (onePointHours.HasValue && onePointHours != LastOnePointDeviceHours)
             {
+                if (LastOnePointDeviceHours != 0)
+                    LastOnePointDate = DateTime.Now;
                 LastOnePointDeviceHours = onePointHours.Value;
-                LastOnePointDate = DateTime.Now;
                 changed = true;
             }
             if (inspectionHours.HasValue && inspectionHours != LastVolumeInspectionDeviceHours)
             {
+                if (LastVolumeInspectionDeviceHours != 0)
+                    LastVolumeInspectionDate = DateTime.Now;
                 LastVolumeInspectionDeviceHours = inspectionHours.Value;
-                LastVolumeInspectionDate = DateTime.Now;
                 changed = true;
             }
             return changed;
