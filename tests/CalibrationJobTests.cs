@@ -24,9 +24,9 @@ namespace DoughMonitor.Tests
             Settings.Default.XmlSettingsFolder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             Settings.Default.PlateauValueCount = 5;
             Settings.Default.OnePointSlopeRange = 330;
-            // Controls made here would install a WinForms context that no message loop serves.
+            // Controls made here would install a WinForms context; these awaits resume on pool threads.
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
-            Run("bash", "../../../../stubs/start-heads.sh add 7 17477 3.1.2 680 0");
+            StandInHeads.Script("start-heads.sh", "add 7 17477 3.1.2 680 0");
             Head = new HeadInfo("/dev/ttyUSB7");
         }
 
@@ -35,8 +35,7 @@ namespace DoughMonitor.Tests
             Settings.Default.PlateauValueCount = plateauValueCount;
             System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
             Head.RppCom?.Dispose();
-            foreach (var pid in new[] { "head7.pid", "socat7.pid" })
-                Run("bash", $"-c \"kill $(cat {PidFolder}/{pid})\"");
+            StandInHeads.Stop(7);
         }
 
         internal static void Run(string file, string arguments) => Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false }).WaitForExit();

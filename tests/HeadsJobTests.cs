@@ -109,8 +109,8 @@ namespace DoughMonitor.Tests
         {
             StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
             var sensors = new AvailableComSensors(null);
-            // Once the test thread holds controls, an await would resume on its (unpumped)
-            // message loop, so this test waits instead.
+            // Once the test thread holds controls, an await would resume on the UI thread, away
+            // from them, so this test waits instead.
             sensors.Refresh().Wait();
             Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
             var head = new HeadInfo("/dev/ttyUSB5");
