@@ -85,7 +85,15 @@ namespace DoughMonitor
         public event EventHandler<RppLinkEventArgs> Activated;
         public event EventHandler<RppLinkEventArgs> ActivationRequested;
 
-        public Task<bool> OpenAndSetValve() => HeadInfo.RppCom.OpenAndSetValve();
+        /// <summary>
+        /// The first step of a start: from here on the head counts as started, so the concentration
+        /// timer sends no request that would wait for the valve commands and land inside the run.
+        /// </summary>
+        public Task<bool> OpenAndSetValve()
+        {
+            HeadInfo.Status = HeadStatus.Started;
+            return HeadInfo.RppCom.OpenAndSetValve();
+        }
 
         public Task StartMeasurement() => RaisingPowerProbe.StartMeasurement();
 
