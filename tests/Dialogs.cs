@@ -51,10 +51,16 @@ namespace DoughMonitor.Tests
         }
 
         /// <summary>
-        /// Starts the UI thread before any test makes a control on its own thread.
+        /// Starts the UI thread before any test makes a control on its own thread. One test process
+        /// runs the heads, timers and windows of every test; Mono adds pool threads slowly, and a
+        /// starved pool delays the 500 ms a port check waits beyond RppCom's 2 s limit.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void StartUiThread() => OnUiThread(() => { });
+        internal static void StartUiThread()
+        {
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
+            OnUiThread(() => { });
+        }
 
         public static void Answer(Action run, params Action<Form>[] answers)
         {

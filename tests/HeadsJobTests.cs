@@ -112,7 +112,7 @@ namespace DoughMonitor.Tests
             // Once the test thread holds controls, an await would resume on the UI thread, away
             // from them, so this test waits instead.
             sensors.Refresh().Wait();
-            Assert.Equal("/dev/ttyUSB5", sensors.SensorIdToComPortMap[31000]);
+            Assert.True(sensors.SensorIdToComPortMap.TryGetValue(31000, out var port) && port == "/dev/ttyUSB5", File.ReadAllText("/tmp/rppheads/head5.log"));
             var head = new HeadInfo("/dev/ttyUSB5");
             try
             {

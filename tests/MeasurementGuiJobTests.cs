@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using DoughMonitor.Properties;
 using Xunit;
 using static DoughMonitor.Tests.Dialogs;
@@ -8,8 +12,8 @@ using static DoughMonitor.Tests.Dialogs;
 namespace DoughMonitor.Tests
 {
     /// <summary>
-    /// What the main window does with the outputs of a run: the report after the stop and the
-    /// valve watchdog of menu-free heads.
+    /// Runs through the main window: two heads at once, stop and reset, the report after the
+    /// stop and the valve watchdog of menu-free heads.
     /// </summary>
     [Collection("Gui")]
     public class MeasurementGuiJobTests
@@ -19,6 +23,57 @@ namespace DoughMonitor.Tests
         public MeasurementGuiJobTests(GuiFixture fixture)
         {
             gui = fixture.Gui;
+        }
+
+        [Fact]
+        public void TwoHeadsRunAtOnceInTheirColours_StopThenResetFreesAHead()
+        {
+            StandInHeads.Script("start-heads.sh", "add 8 17488 3.1.2 645 3");
+            StandInHeads.Script("start-heads.sh", "add 9 17499 2.4.1 645 2");
+            HeadInfo[] heads = null;
+            try
+            {
+                OnUiThread(() =>
+                {
+                    var template = new DoughTemplate(true) { Title = "Quick", MeasurementDuration = 10, LoggingInterval_sec = 2 };
+                    Call(gui, "AddTemplateToYeastForceMonitor", template);
+                    heads = new[] { new HeadInfo("/dev/ttyUSB8"), new HeadInfo("/dev/ttyUSB9") };
+                    foreach (var head in heads)
+                    {
+                        Call(gui, "AddHeadToGui", head);
+                        All<Button>(head.MethodSelectionControl).Single(b => b.Text == "Quick").PerformClick();
+                        head.HeadInfoControl.Controls.Find("textBoxComment", true)[0].Text = "two heads";
+                        ((Button)head.HeadInfoControl.Controls.Find("buttonStart", true)[0]).PerformClick();
+                    }
+                    var links = Field<Dictionary<HeadInfo, RppLink>>(gui, "HeadInfoToRppLinkMap");
+                    Assert.True(WaitFor(() => heads.All(h => links.ContainsKey(h) && links[h].VolumeSeries.Points.Count > 1
+                        && links[h].RaisingPowerProbe.LastOutput.ProducedVolume > 0), 60), string.Join(" | ", heads.Select(h => links.ContainsKey(h)
+                        ? links[h].RaisingPowerProbe.State + " " + links[h].VolumeSeries.Points.Count + " " + links[h].RaisingPowerProbe.LastOutput.ProducedVolume : "no link " + h.Status)));
+                    Assert.NotEqual(heads[0].CustomColor, heads[1].CustomColor);
+                    foreach (var head in heads)
+                        Assert.Equal(head.CustomColor, links[head].VolumeSeries.Color);
+                    Assert.Equal(2, Field<Chart>(gui, "ChartFlow").Series.Count);
+
+                    var stopOrReset = (Button)heads[0].HeadInfoControl.Controls.Find("buttonStop", true)[0];
+                    var probe = links[heads[0]].RaisingPowerProbe;
+                    stopOrReset.PerformClick();
+                    Assert.True(WaitFor(() => probe.State == RaisingPowerProbe.Status.Stopped && stopOrReset.Enabled));
+                    Assert.False(heads[0].HeadInfoControl.Controls.Find("buttonStart", true)[0].Enabled);
+                    stopOrReset.PerformClick();
+                    Assert.False(links.ContainsKey(heads[0]));
+                    Assert.Equal(HeadStatus.Resetted, heads[0].Status);
+                    Assert.Equal(RaisingPowerProbe.Status.Running, links[heads[1]].RaisingPowerProbe.State);
+                    links[heads[1]].StopMeasurement();
+                });
+            }
+            finally
+            {
+                if (heads != null)
+                    foreach (var head in heads)
+                        head.Disconnect();
+                StandInHeads.Stop(8);
+                StandInHeads.Stop(9);
+            }
         }
 
         [Fact]
@@ -71,6 +126,51 @@ namespace DoughMonitor.Tests
             finally
             {
                 head.Disconnect();
+                StandInHeads.Stop(8);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Closing the program's main window of its own while a run is going.
+    /// </summary>
+    public class ClosingJobTests : IClassFixture<GuiFixture>
+    {
+        private readonly DoughMonitorGui gui;
+
+        public ClosingJobTests(GuiFixture fixture)
+        {
+            gui = fixture.Gui;
+        }
+
+        [Fact]
+        public void ClosingWithARunGoing_AsksStopsTheRunMakesItsReportAndCloses()
+        {
+            StandInHeads.Script("start-heads.sh", "add 8 17488 3.1.2 645 3");
+            HeadInfo head = null;
+            try
+            {
+                OnUiThread(() =>
+                {
+                    head = new HeadInfo("/dev/ttyUSB8");
+                    Call(gui, "AddHeadToGui", head);
+                    All<Button>(head.MethodSelectionControl).First(b => b.Text == "Standard Start").PerformClick();
+                    head.HeadInfoControl.Controls.Find("textBoxComment", true)[0].Text = "closing";
+                    ((Button)head.HeadInfoControl.Controls.Find("buttonStart", true)[0]).PerformClick();
+                    var links = Field<Dictionary<HeadInfo, RppLink>>(gui, "HeadInfoToRppLinkMap");
+                    Assert.True(WaitFor(() => links.ContainsKey(head) && links[head].RaisingPowerProbe.State == RaisingPowerProbe.Status.Running, 60));
+                    var probe = links[head].RaisingPowerProbe;
+
+                    Answer(gui.Close, Ok);
+
+                    Assert.True(WaitFor(() => gui.IsDisposed, 60));
+                    Assert.Equal(RaisingPowerProbe.Status.Stopped, probe.State);
+                    Assert.True(File.Exists(head.ReportPdfFile));
+                });
+            }
+            finally
+            {
+                head?.Disconnect();
                 StandInHeads.Stop(8);
             }
         }

@@ -122,7 +122,8 @@ namespace DoughMonitor.Tests
                         All<Button>(form).First(b => b.Text == Resources.ConstantStrings.OK).PerformClick();
                         editor.BeginInvoke(new Action(() => Field<Button>(editor, "buttonSave").PerformClick()));
                     });
-                Assert.True(WaitFor(() => File.ReadAllText(Path.Combine(Folder, "MetaDataSource.xml")).Contains("cold room")));
+                // The list the program loaded first, in the file its setting names.
+                Assert.True(WaitFor(() => File.ReadAllText(Settings.Default.MetaDataSourceFile).Contains("cold room")));
             });
         }
 
