@@ -130,7 +130,8 @@ namespace DoughMonitor.Tests
                 head.HeadInfoMenuStrip.HeadInfoContext.ReConnectMenuItem.PerformClick();
 
                 Assert.True(WaitFor(() => head.ComIsActive && head.RppCom != before, 15));
-                Assert.NotNull(Task.Run(() => head.RppCom.GetRppInput()).Result);
+                // A reading comes back, as the panel's timer asks for one every second.
+                Assert.True(WaitFor(() => Task.Run(() => head.RppCom.GetRppInput()).Result != null, 10));
             }
             finally
             {
