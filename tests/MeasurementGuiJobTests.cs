@@ -25,6 +25,19 @@ namespace DoughMonitor.Tests
             gui = fixture.Gui;
         }
 
+        /// <summary>
+        /// As the user starts a run: the head joins the window, then template, comment and Start.
+        /// Returns the window's links by head.
+        /// </summary>
+        internal static Dictionary<HeadInfo, RppLink> StartRun(DoughMonitorGui gui, HeadInfo head, string template)
+        {
+            Call(gui, "AddHeadToGui", head);
+            All<Button>(head.MethodSelectionControl).Single(b => b.Text == template).PerformClick();
+            head.HeadInfoControl.Controls.Find("textBoxComment", true)[0].Text = "run";
+            ((Button)head.HeadInfoControl.Controls.Find("buttonStart", true)[0]).PerformClick();
+            return Field<Dictionary<HeadInfo, RppLink>>(gui, "HeadInfoToRppLinkMap");
+        }
+
         [Fact]
         public void TwoHeadsRunAtOnceInTheirColours_StopThenResetFreesAHead()
         {
@@ -38,14 +51,8 @@ namespace DoughMonitor.Tests
                     var template = new DoughTemplate(true) { Title = "Quick", MeasurementDuration = 10, LoggingInterval_sec = 2 };
                     Call(gui, "AddTemplateToYeastForceMonitor", template);
                     heads = new[] { new HeadInfo("/dev/ttyUSB8"), new HeadInfo("/dev/ttyUSB9") };
-                    foreach (var head in heads)
-                    {
-                        Call(gui, "AddHeadToGui", head);
-                        All<Button>(head.MethodSelectionControl).Single(b => b.Text == "Quick").PerformClick();
-                        head.HeadInfoControl.Controls.Find("textBoxComment", true)[0].Text = "two heads";
-                        ((Button)head.HeadInfoControl.Controls.Find("buttonStart", true)[0]).PerformClick();
-                    }
-                    var links = Field<Dictionary<HeadInfo, RppLink>>(gui, "HeadInfoToRppLinkMap");
+                    var links = StartRun(gui, heads[0], "Quick");
+                    StartRun(gui, heads[1], "Quick");
                     Assert.True(WaitFor(() => heads.All(h => links.ContainsKey(h) && links[h].VolumeSeries.Points.Count > 1
                         && links[h].RaisingPowerProbe.LastOutput.ProducedVolume > 0), 60), string.Join(" | ", heads.Select(h => links.ContainsKey(h)
                         ? links[h].RaisingPowerProbe.State + " " + links[h].VolumeSeries.Points.Count + " " + links[h].RaisingPowerProbe.LastOutput.ProducedVolume : "no link " + h.Status)));
@@ -153,11 +160,7 @@ namespace DoughMonitor.Tests
                 OnUiThread(() =>
                 {
                     head = new HeadInfo("/dev/ttyUSB8");
-                    Call(gui, "AddHeadToGui", head);
-                    All<Button>(head.MethodSelectionControl).First(b => b.Text == "Standard Start").PerformClick();
-                    head.HeadInfoControl.Controls.Find("textBoxComment", true)[0].Text = "closing";
-                    ((Button)head.HeadInfoControl.Controls.Find("buttonStart", true)[0]).PerformClick();
-                    var links = Field<Dictionary<HeadInfo, RppLink>>(gui, "HeadInfoToRppLinkMap");
+                    var links = MeasurementGuiJobTests.StartRun(gui, head, "Standard Start");
                     Assert.True(WaitFor(() => links.ContainsKey(head) && links[head].RaisingPowerProbe.State == RaisingPowerProbe.Status.Running, 60));
                     var probe = links[head].RaisingPowerProbe;
 
