@@ -9,7 +9,7 @@ using Xunit;
 namespace DoughMonitor.Tests
 {
     /// <summary>
-    /// Job 4: choosing a template on a head fills its panel; Start waits for a real comment.
+    /// Choosing a template on a head fills its panel; Start waits for a real comment.
     /// </summary>
     public class MethodSelectionJobTests
     {
@@ -50,6 +50,18 @@ namespace DoughMonitor.Tests
                 comment.Text = "batch 7";
                 Assert.True(start.Enabled);
                 Assert.Equal("batch 7", head.Comment);
+
+                // After a stop (EnableReset) and Reset the template chosen again shows the
+                // placeholder, not the last run's comment, and Start waits for a new one. The row
+                // of this unconnected head hid itself on the update; a connected head's stays.
+                head.HeadInfoControl.EnableReset();
+                head.HeadInfoControl.Reset();
+                selection.Visible = true;
+                templateButton.PerformClick();
+                Assert.Equal("Please Enter Comment", comment.Text);
+                Assert.False(start.Enabled);
+                comment.Text = "batch 8";
+                Assert.True(start.Enabled);
                 comment.Text = " ";
                 Assert.False(start.Enabled);
 

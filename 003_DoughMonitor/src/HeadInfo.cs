@@ -208,7 +208,9 @@ namespace DoughMonitor
         }
 
         public bool ShowAlways { get; set; }
-        public string Comment { get; set; }
+        // Internal, so UpdateControlWithHeadInfo (CopyProperties) does not write the last run's
+        // comment over the panel's placeholder.
+        internal string Comment { get; set; }
         public string SelectedPackaging { get; set; }
         public string ReportPdfFile { get; set; }
         public string LastSerialCom { get; set; }
