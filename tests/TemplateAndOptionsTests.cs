@@ -128,7 +128,7 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public void ModifyMetaDataForm_CancelKeepsTheList_OkReturnsTheEditedOne()
+        public void ModifyMetaDataForm_CancelKeepsTheList_OkSkipsPlaceholderTextsAndKeepsOneEntry()
         {
             OnUiThread(() =>
             {
@@ -144,6 +144,26 @@ namespace DoughMonitor.Tests
                     });
                     Assert.Same(list, form.StringCollection);
                     Assert.Equal(2, list.Count);
+                }
+                // The template editor's own combo box entries are not added, and removing every
+                // entry leaves the last one.
+                using (var form = new ModifyMetaDataForm(list))
+                {
+                    Answer(() => form.ShowDialog(), f =>
+                    {
+                        foreach (var entry in new[] { "-------", "< New > Or < Edit >", "cold room" })
+                        {
+                            All<TextBox>(f).First().Text = entry;
+                            All<Button>(f).First(b => b.Text == "Add").PerformClick();
+                        }
+                        foreach (var entry in new[] { "fresh", "frozen", "cold room" })
+                        {
+                            All<ListBox>(f).First().SelectedItem = entry;
+                            All<Button>(f).First(b => b.Text == "Remove").PerformClick();
+                        }
+                        All<Button>(f).First(b => b.Text == Resources.ConstantStrings.OK).PerformClick();
+                    });
+                    Assert.Equal(new[] { "cold room" }, form.StringCollection);
                 }
             });
         }

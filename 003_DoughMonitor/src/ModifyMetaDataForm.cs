@@ -14,6 +14,12 @@ namespace DoughMonitor
         private readonly ListBox listBox = new ListBox { Dock = DockStyle.Fill };
         private readonly TextBox textBox = new TextBox { Dock = DockStyle.Top };
 
+        /// <summary>
+        /// MethodSetupControl's noSelection and NewOrEditText entries, which its combo boxes add
+        /// after every list; a list entry with either text would repeat a key.
+        /// </summary>
+        private static readonly string[] placeholderTexts = { "-------", "< New > Or < Edit >" };
+
         public Collection<string> StringCollection { get; private set; }
 
         public ModifyMetaDataForm(Collection<string> stringCollection)
@@ -37,13 +43,14 @@ namespace DoughMonitor
             buttonAdd.Click += (s, e) =>
             {
                 var entry = textBox.Text.Trim();
-                if (entry.Length > 0 && !listBox.Items.Contains(entry))
+                if (entry.Length > 0 && !listBox.Items.Contains(entry) && !placeholderTexts.Contains(entry))
                     listBox.Items.Add(entry);
                 textBox.Clear();
             };
             buttonRemove.Click += (s, e) =>
             {
-                if (listBox.SelectedItem != null)
+                // A list keeps at least one entry: the template editor selects its first one.
+                if (listBox.SelectedItem != null && listBox.Items.Count > 1)
                     listBox.Items.Remove(listBox.SelectedItem);
             };
             buttonOk.Click += (s, e) => StringCollection = new Collection<string>(listBox.Items.Cast<string>().ToList());
