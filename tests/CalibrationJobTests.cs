@@ -9,9 +9,8 @@ using Xunit;
 namespace DoughMonitor.Tests
 {
     /// <summary>
-    /// Jobs of the calibration issue on one stand-in head (stubs/start-heads.sh add 7, dead volume
-    /// 680 ml = the default template's jar plus head volume), run under flock /tmp/rpp-heads.lock
-    /// with the pty shim preloaded (tests/run.sh).
+    /// One stand-in head for the calibration jobs (stubs/start-heads.sh add 7, dead volume 680 ml
+    /// = the default template's jar plus head volume), with the pty shim preloaded (tests/run.sh).
     /// </summary>
     public class StandInHead : IDisposable
     {

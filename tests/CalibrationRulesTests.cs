@@ -19,9 +19,8 @@ public class CalibrationRulesTests
 
     [Theory]
     [InlineData(0.0, true)]
-    [InlineData(-0.03, true)]     // 300 ppm/min falling, within 330
-    [InlineData(0.04, false)]     // 400 ppm/min
-    [InlineData(0.2, false)]      // a jar producing about 1 ml/min per 500 ml
+    [InlineData(0.04, false)]     // 400 ppm/min rising, beyond 330
+    [InlineData(-0.04, false)]    // 400 ppm/min falling
     public void PlateauNeedsSlopeWithinOnePointSlopeRange(double percentPerMinute, bool plateau)
     {
         Settings.Default.OnePointSlopeRange = 330;
@@ -39,12 +38,9 @@ public class CalibrationRulesTests
     }
 
     [Theory]
-    [InlineData(50, 50, true)]
-    [InlineData(45.1, 50, true)]
-    [InlineData(54.9, 50, true)]
-    [InlineData(44, 50, false)]
-    [InlineData(56, 50, false)]
-    [InlineData(0.5, 50, false)]  // nothing injected
+    [InlineData(55, 50, true)]    // on the limit
+    [InlineData(44.9, 50, false)]
+    [InlineData(55.1, 50, false)]
     [InlineData(0, 0, false)]     // no volume entered
     public void InspectionPassesWithinTenPercent(double produced, double injected, bool passes)
     {

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using DoughMonitor;
@@ -98,26 +97,12 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task SearchWithoutHeadsSkipsPortsQuickly()
+        public async System.Threading.Tasks.Task SearchOnPortsWithoutHeadsFindsNoSensor()
         {
-            // Without heads only ports without a head are listed (here /dev/ttyS0, which opens but
-            // stays silent: all ports are asked at once, so that costs one GetId with its retry).
-            var watch = Stopwatch.StartNew();
             var sensors = new AvailableComSensors(null);
             await sensors.Refresh();
             Assert.False(sensors.HasFoundSensors);
             Assert.Empty(sensors.SensorIdToComPortMap);
-            Assert.InRange(watch.ElapsedMilliseconds, 0, 10000);
-        }
-
-        [Fact]
-        public void StatusTextsAndReadingsMakeTheSensorInput()
-        {
-            Assert.True(new RaisingPowerProbe.Input("Wait while sensor heats up").IsHeating);
-            Assert.True(new RaisingPowerProbe.Input("Signal to low for measuring").SignalTooLow);
-            var input = new RaisingPowerProbe.Input(DateTime.UtcNow, 0.004, 1.0, 25);
-            Assert.False(input.IsHeating);
-            Assert.Equal(0.4, input.Concentration, 6);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public async Task Job1_BothHeadsConnectAndShowHeatingThenTheConcentration()
+        public async Task BothHeadsConnectAndShowHeatingThenTheConcentration()
         {
             // Fresh stand-ins, so they still heat up whatever test ran before.
             StandInHeads.Stop(0);
@@ -105,7 +105,7 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public void Job2_SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
+        public void SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
         {
             StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");
             var sensors = new AvailableComSensors(null);
@@ -141,7 +141,7 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
-        public void Job3_RenameConfigureDeleteAndComeBackFromXml() => OnUiThread(() =>
+        public void RenamedAndConfiguredHeadComesBackFromXml_DeleteMovesItsFile() => OnUiThread(() =>
         {
             var head = new HeadInfo("/dev/ttyUSB0");
             Answer(() => head.HeadInfoMenuStrip.HeadInfoContext.RenameMenuItem.PerformClick(), dialog =>

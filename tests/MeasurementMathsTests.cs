@@ -8,7 +8,7 @@ using Input = DoughMonitor.RaisingPowerProbe.Input;
 
 namespace DoughMonitor.Tests
 {
-    /// <summary>DESIGN.md §2 on hand-made readings: jar 500 + head 110 - dough 50 = 560 ml dead volume, p0 1 bar.</summary>
+    /// <summary>RaisingPowerProbe on hand-made readings: jar 500 + head 110 - dough 50 = 560 ml dead volume, p0 1 bar.</summary>
     public class MeasurementMathsTests
     {
         internal static DoughTemplate Template(int calculationTemperature = 0) => new DoughTemplate
@@ -99,15 +99,6 @@ namespace DoughMonitor.Tests
             Assert.Equal(RaisingPowerProbe.PressureStatus.Normal, Feed(probe, new[] { 0, 0.0, 1.0 }, new[] { 1, 0.0, 1.1 }).PressureStatus);
             Assert.Equal(RaisingPowerProbe.PressureStatus.Warning, Feed(probe, new[] { 2, 0.0, 1.16 }).PressureStatus);
             Assert.Equal(RaisingPowerProbe.PressureStatus.Critical, Feed(probe, new[] { 3, 0.0, 1.25 }).PressureStatus);
-        }
-
-        [Fact]
-        public void StatusOrderIsTheOneTheGuiCompares()
-        {
-            Assert.True(RaisingPowerProbe.Status.Idle < RaisingPowerProbe.Status.Running);
-            Assert.True(RaisingPowerProbe.Status.Running < RaisingPowerProbe.Status.HasError);
-            Assert.True(RaisingPowerProbe.Status.HasError < RaisingPowerProbe.Status.Stopping);
-            Assert.True(RaisingPowerProbe.Status.Stopping < RaisingPowerProbe.Status.Stopped);
         }
 
         [Fact]

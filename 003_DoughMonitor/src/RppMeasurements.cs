@@ -15,8 +15,8 @@ using DoughMonitor.Resources;
 namespace DoughMonitor
 {
     /// <summary>
-    /// One measurement run of a head (DESIGN.md §2): turns the head's readings into the eight
-    /// output values, one Output per reading.
+    /// One measurement run of a head: turns the head's readings into the eight output values, one
+    /// Output per reading.
     /// </summary>
     public class RaisingPowerProbe
     {
@@ -215,7 +215,7 @@ namespace DoughMonitor
         }
 
         /// <summary>
-        /// DESIGN.md §2 for one reading. Readings come on pool threads, so the sums are guarded;
+        /// Computes the Output of one reading. Readings come on pool threads, so the sums are guarded;
         /// OutputPublished is raised outside the lock (its handler may block on valve commands).
         /// </summary>
         internal void ProcessInput(Input input)

@@ -1,8 +1,8 @@
 // Stand-in for one RPP sensor head, to run and test DoughMonitor without hardware; not product code.
 // It simulates a jar under the head (gas production that levels off, a dough that keeps part of the
-// gas, the valve, heat-up and operating hours) and answers the head's serial protocol (shared
-// DESIGN.md §1 and §3) from that state, through BlueSerial's SerialReceiver, usually on one end of
-// a socat pseudo-terminal pair (stubs/start-heads.sh). Firmware 2.x speaks the menu protocol
+// gas, the valve, heat-up and operating hours) and answers the head's serial protocol, as RppCom
+// and RppComMenuFree use it, from that state, through BlueSerial's SerialReceiver, usually on one
+// end of a socat pseudo-terminal pair (stubs/start-heads.sh). Firmware 2.x speaks the menu protocol
 // (RppCom), 3.x and later the menu-free one (RppComMenuFree).
 //   mono RppHead.exe <port> <sensor id> <firmware version> <dead volume ml> <production rate ml/min>
 // Lines on standard input: "inject <ml>" puts that gas volume (air, as from a syringe) into the jar
@@ -116,7 +116,8 @@ namespace RppHead
         /// <summary>
         /// Advances the jar by one second: the released part of the production raises CO2 and total
         /// pressure, the part the dough keeps squeezes the head space and raises only the total
-        /// (DESIGN.md §2 run forward); an injection raises the total. A valve opened in the last
+        /// (RaisingPowerProbe's volume = dead volume * pressure rise / ambient pressure, run
+        /// forward); an injection raises the total. A valve opened in the last
         /// step has let the pressure fall to ambient, CO2 in proportion. Then the valve is set for
         /// the next step.
         /// </summary>
