@@ -51,10 +51,9 @@ namespace DoughMonitor.Tests
                 Assert.True(start.Enabled);
                 Assert.Equal("batch 7", head.Comment);
 
-                // After a stop (EnableReset) and Reset the template chosen again shows the
-                // placeholder, not the last run's comment, and Start waits for a new one. The row
-                // of this unconnected head hid itself on the update; a connected head's stays.
-                head.HeadInfoControl.EnableReset();
+                // After Reset the template chosen again shows the placeholder, not the last run's
+                // comment, and Start waits for a new one. The row of this unconnected head hid
+                // itself on the update; a connected head's stays.
                 head.HeadInfoControl.Reset();
                 selection.Visible = true;
                 templateButton.PerformClick();

@@ -117,9 +117,8 @@ namespace RppHead
         /// Advances the jar by one second: the released part of the production raises CO2 and total
         /// pressure, the part the dough keeps squeezes the head space and raises only the total
         /// (RaisingPowerProbe's volume = dead volume * pressure rise / ambient pressure, run
-        /// forward); an injection raises the total. A valve opened in the last
-        /// step has let the pressure fall to ambient, CO2 in proportion. Then the valve is set for
-        /// the next step.
+        /// forward); an injection raises the total. A valve opened in the last step has let the
+        /// pressure fall to ambient, CO2 in proportion. Then the valve is set for the next step.
         /// </summary>
         static void Step()
         {
