@@ -11,10 +11,10 @@ namespace System.IO.Ports
         /// </summary>
         public static string ToDescriptionString(this Enum value)
         {
-            // A combined flags value or undefined number has no matching field, so GetField
-            // returns null here.
-            DescriptionAttribute[] attributes = (DescriptionAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false);
-            return attributes.Length > 0 ? attributes[0].Description : value.ToString();
+            // A combined flags value or undefined number has no matching field, so it keeps its
+            // name.
+            DescriptionAttribute[] attributes = (DescriptionAttribute[])value.GetType().GetField(value.ToString())?.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            return attributes?.Length > 0 ? attributes[0].Description : value.ToString();
         }
     }
 }

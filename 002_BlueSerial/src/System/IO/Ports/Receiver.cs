@@ -24,12 +24,19 @@ namespace System.IO.Ports
                 // mixed with pending input.
                 receiveEnabled = false;
                 sendEnabled = false;
-                OpenSerialPort();
-                ClearBuffer();
-                receiveEnabled = true;
-                serialPort.Write(answerMessage);
-                sendEnabled = true;
-
+                try
+                {
+                    OpenSerialPort();
+                    ClearBuffer();
+                    receiveEnabled = true;
+                    serialPort.Write(answerMessage);
+                }
+                finally
+                {
+                    // A failed open or write leaves the receiver able to receive and answer again.
+                    receiveEnabled = true;
+                    sendEnabled = true;
+                }
             }
         }
         public void Answer(string message, bool addNewline)
@@ -50,12 +57,14 @@ namespace System.IO.Ports
             if (sendEnabled)
             {
                 sendEnabled = false;
+                try
+                {
+                    OpenSerialPort();
+                    ClearBuffer();
 
-                OpenSerialPort();
-                ClearBuffer();
-
-                serialPort.Write(message);
-                sendEnabled = true;
+                    serialPort.Write(message);
+                }
+                finally { sendEnabled = true; }
             }
         }
 
@@ -88,7 +97,8 @@ namespace System.IO.Ports
                 receiveEnabled = true;
                 OnRequestReceived(new ReceivedEventArgs(received));
             }
-            else { throw new NotImplementedException("eventhandlerDisabled or receiveDisabled"); }
+            // Data arriving while requests are disabled, or while another read or an answer has
+            // receiving paused, is ignored, as in the base handler.
         }
     }
 }

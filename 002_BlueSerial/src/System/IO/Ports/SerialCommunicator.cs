@@ -270,13 +270,16 @@ namespace System.IO.Ports
             if (sendEnabled)
             {
                 sendEnabled = false;
-                OpenSerialPort();
-                ClearBuffer();
-                
-                serialPort.Write(message);
+                try
+                {
+                    OpenSerialPort();
+                    ClearBuffer();
 
-                CloseSerialPort();
-                sendEnabled = true;
+                    serialPort.Write(message);
+
+                    CloseSerialPort();
+                }
+                finally { sendEnabled = true; }
             }
         }
 
@@ -299,7 +302,7 @@ namespace System.IO.Ports
                 {
                     if (!serialPort.IsOpen) 
                     {
-                        Task.Delay(300);
+                        Task.Delay(300).Wait();
                         serialPort.Open(); 
                     }
                 }
