@@ -105,6 +105,26 @@ namespace DoughMonitor.Tests
         }
 
         [Fact]
+        public async Task CopyTakingOverABroadcastingConnectionGetsTheReadings()
+        {
+            var first = new RppCom("/dev/ttyUSB1");
+            Assert.True(await first.InitEnableBroadcast());
+            var copy = new RppComMenuFree(first);
+            int readings = 0;
+            copy.DataReceived += (s, e) => Interlocked.Increment(ref readings);
+            try
+            {
+                Assert.True(await copy.InitEnableBroadcast());
+                Assert.True(WaitFor(() => readings > 0, 10));
+            }
+            finally
+            {
+                await copy.InitDisableBroadcast();
+                copy.Dispose();
+            }
+        }
+
+        [Fact]
         public void SearchFindsALaterHeadAndReConnectTakesBackARestartedOne()
         {
             StandInHeads.Script("start-heads.sh", "add 5 31000 3.0.0 500 2");

@@ -65,6 +65,8 @@ namespace DoughMonitor
             if (!IsSerialPortValid)
             {
                 gp.Warn("Invalid SerialPort");
+                // The caller gets no object to dispose, so the semaphore is released here.
+                ComSemaphore.Dispose();
                 throw new System.IO.IOException(comPortName + " is invalid:  no Test results.");
             }
             SerialCom = new SerialCommunicator(comPortName, 19200);
@@ -77,8 +79,9 @@ namespace DoughMonitor
 
         public RppCom(RppCom toCopy)
         {
-            // The source instance stops handling responses, so replies and timeouts reach only
-            // this copy. The communicator, semaphore and reset event are shared, not duplicated.
+            // The source instance stops handling responses and broadcasts, so replies, timeouts
+            // and readings reach only this copy. The communicator, semaphore and reset event are
+            // shared, not duplicated.
             toCopy.RemoveHandler();
             AsyncAutoReset = toCopy.AsyncAutoReset;
             ComPortName = toCopy.ComPortName;
@@ -98,12 +101,15 @@ namespace DoughMonitor
         {
             SerialCom.ResponseReceived -= new EventHandler<ReceivedEventArgs>(SerialCom_ResponseReceived);
             SerialCom.TimeOut -= new EventHandler<TimeOutEventArgs>(SerialCom_TimeOut);
+            SerialCom.BroadcastReceived -= new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
         }
 
         protected void AddHandler()
         {
             SerialCom.ResponseReceived += new EventHandler<ReceivedEventArgs>(SerialCom_ResponseReceived);
             SerialCom.TimeOut += new EventHandler<TimeOutEventArgs>(SerialCom_TimeOut);
+            // Only a copy of a broadcasting instance starts out broadcasting.
+            if (isBroadcasting) { SerialCom.BroadcastReceived += new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler); }
         }
 
 
@@ -118,6 +124,8 @@ namespace DoughMonitor
             {
                 gp.Debug("Start Request: ~" + RequestMessage + "~  RetryCount: " + RetryCount);
             }
+            // Cleared before sending, so a reply that comes back at once is kept.
+            Response = "";
             try
             {
                 await Task.Run(new Action(() =>
@@ -174,7 +182,6 @@ namespace DoughMonitor
                 IsRetrying = (RetryCount++ < 2) ? true : false;
             }
 
-            Response = "";
             await AsyncAutoReset.WaitAsync(TimeSpan.FromMilliseconds(WaitTime));
             // An empty reply raises the count again. Example: the first call goes 0→1 here and
             // then 1→2 with IsRetrying true, so it resends once. The nested call keeps the count
@@ -260,6 +267,7 @@ namespace DoughMonitor
             SerialCom.EnableBroadcast();
             gp.Debug("EnableBroadcast Add Handler");
             IsBroadcasting = true;
+            RetryBroadcast = 0;
             // The handler is removed before it is added, so repeated enables never subscribe it
             // twice.
             SerialCom.BroadcastReceived -= new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
@@ -307,6 +315,7 @@ namespace DoughMonitor
                 isInMenu = false;
             }
             SerialCom.BroadcastReceived -= new EventHandler<BlueSerial.ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
+            RetryBroadcast = 0;
             return true;
         }
 
@@ -940,7 +949,8 @@ namespace DoughMonitor
                 {
                     return null;
                 }
-                SerialCom.EnableBroadcast();
+                // Back to broadcast only if this instance was broadcasting.
+                if (IsBroadcasting) { SerialCom.EnableBroadcast(); }
                 return valveOpening;
             }
             finally
@@ -1180,13 +1190,14 @@ namespace DoughMonitor
                         if (ComSemaphore != null)
                         {
                             // This releases the slot in case this instance holds it. When no slot
-                            // is held, the SemaphoreFullException is ignored.
+                            // is held, the SemaphoreFullException is caught and the semaphore is
+                            // still disposed.
                             ComSemaphore.Release();
                             ComSemaphore.Dispose();
                             gp.Debug("Disposed Semaphore");
                         }
                     }
-                    catch (SemaphoreFullException) { }
+                    catch (SemaphoreFullException) { ComSemaphore.Dispose(); }
                     catch (Exception ex)
                     {
                         gp.Fatal("Semaphore Exception in Dispose:", ex);

@@ -108,7 +108,7 @@ namespace DoughMonitor
                 SerialCom.SetNewLineCommand(NewLineCommands.None);
                 // Order: force the valve open, wait, set the threshold to ValveSet, then switch
                 // back to threshold mode. A failing step returns false and leaves the valve in
-                // whatever state it reached.
+                // whatever state it reached; broadcast is restored in the finally block either way.
                 if (!await ChangeValveState(ValveState.AlwaysOpen)) return false;
 
                 //let it ease down
@@ -123,15 +123,14 @@ namespace DoughMonitor
                 if (success != RaisingPowerProbe.ValveSet) return false;
                 if (!await ChangeValveState(ValveState.UsePressureThreshold)) return false;
 
-                if (returnToBroadcast)
-                    await EnableBroadcast();
-
                 return true;
             }
             finally
             {
                 if (isCommunicating)
                 {
+                    if (returnToBroadcast)
+                        await EnableBroadcast();
                     try
                     {
                         ComSemaphore.Release();
@@ -147,6 +146,7 @@ namespace DoughMonitor
         public override async Task<bool> SetValveState(ValveState valveState)
         {
             bool isCommunicating = false;
+            bool returnToBroadcast = IsBroadcasting;
             try
             {
 
@@ -162,6 +162,8 @@ namespace DoughMonitor
             {
                 if (isCommunicating)
                 {
+                    if (returnToBroadcast)
+                        await EnableBroadcast();
                     try
                     {
                         ComSemaphore.Release();
