@@ -79,6 +79,10 @@ namespace DoughMonitor.Tests
                 var saveShown = true;
                 Answer(() => context.ViewTemplateItem.PerformClick(), form => { saveShown = Field<Button>(form, "buttonSave").Visible; form.Close(); });
                 Assert.False(saveShown);
+                // The properties tooltip covers its body with the title above it.
+                var popup = new PopupEventArgs(null, null, false, System.Drawing.Size.Empty);
+                Call(rye, "PropertiesToolTip_Popup", rye, popup);
+                Assert.True(popup.ToolTipSize.Height >= 25 + TextRenderer.MeasureText(rye.ToolTipText, DoughMonitorGui.MonospaceFont).Height);
 
                 Answer(() => context.DeleteTemplateItem.PerformClick(), Ok);
                 var deleted = Path.Combine(Folder, "deleted", "DoughTemplate_Rye Fine.xml");

@@ -578,6 +578,7 @@ namespace DoughMonitor
             {
                Font titleFont = new Font( SystemFonts.DefaultFont.FontFamily, 11, FontStyle.Bold);
                System.Windows.Forms.DataVisualization.Charting.Title newtitle = new System.Windows.Forms.DataVisualization.Charting.Title(title, Docking.Top, titleFont, Color.Black);
+               chart.Titles.Add(newtitle);
             }
             // With Palette None, series colors are taken from PaletteCustomColors. The designer
             // sets those only on the volume and factored-volume charts.

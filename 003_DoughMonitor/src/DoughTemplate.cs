@@ -143,8 +143,8 @@ namespace DoughMonitor
         private void PropertiesToolTip_Popup(object sender, PopupEventArgs e)
         {
             // The popup is sized from the cached ToolTipText in the monospace font used to draw
-            // it.
-            e.ToolTipSize = TextRenderer.MeasureText(ToolTipText, DoughMonitorGui.MonospaceFont);
+            // it, plus the 25 px the title takes above the body.
+            e.ToolTipSize = TextRenderer.MeasureText(ToolTipText, DoughMonitorGui.MonospaceFont) + new Size(0, 25);
         }
 
         private void PropertiesToolTip_Draw(object sender, DrawToolTipEventArgs e)
@@ -180,6 +180,7 @@ namespace DoughMonitor
 
                 e.Graphics.DrawString(e.ToolTipText, DoughMonitorGui.MonospaceFont,
                     tooltipTextBrush, new PointF(2, 25));
+                tooltipTextBrush.Dispose();
             }
         }
 

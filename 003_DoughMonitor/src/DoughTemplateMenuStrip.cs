@@ -124,7 +124,11 @@ namespace DoughMonitor
                     string xmlNew = doughTemplate.XmlFullFilename;
 
 
-                    if (File.Exists(xmlNew))
+                    // Only a file listed under the new name is another template's: on a
+                    // case-insensitive file system a rename changing only letter case finds the
+                    // template's own file under its old name.
+                    if (Array.Exists(Directory.GetFiles(Path.GetDirectoryName(xmlNew), Path.GetFileName(xmlNew)),
+                        file => Path.GetFileName(file) == Path.GetFileName(xmlNew)))
                     {
                         var result = MessageBox.Show(
                             LocalisationStrings.OverrideTemplateQuestion,

@@ -300,6 +300,7 @@ namespace DoughMonitor
                 // name. It is inset 5 px at the top and bottom, so an item 20 px high gets a 50 x
                 // 10 swatch.
                 g.FillRectangle(b, r.X + 85, r.Y + 5, 50, r.Height - 10);
+                b.Dispose();
             }
         }
 
@@ -332,9 +333,8 @@ namespace DoughMonitor
             }
             catch (Exception exception)
             {
-                // Failures are written only to the console, not to log. Any steps before the
-                // failing one stay applied.
-                Console.WriteLine(exception.ToString());
+                // Any steps before the failing one stay applied.
+                log.Error("Could not apply the head colour", exception);
             }
         }
 

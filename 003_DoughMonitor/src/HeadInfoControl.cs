@@ -529,9 +529,10 @@ namespace DoughMonitor
                 if (components != null) components.Dispose();
                 try
                 {
-                    // The pictures belong to HeadInfo and may outlive this control, so their click
-                    // handlers are removed here. A failure is only logged, so base.Dispose still
-                    // runs.
+                    // HeadInfo and its pictures may outlive this control, so its update handler and
+                    // their click handlers are removed here. A failure is only logged, so
+                    // base.Dispose still runs.
+                    HeadInfo.ContentUpdated -= HeadInfo_ContentUpdated;
                     HeadInfo.PictureReportLog.Click -= PictureReportLog_Click;
                     HeadInfo.PictureReportPdf.Click -= PictureReportPdf_Click;
                 }

@@ -79,7 +79,7 @@ namespace DoughMonitor
         public void EnqueueSlope()
         {
             if (BufferQueue.Count == 1) Enqueue(Last);
-            if (BufferQueue.Count > 1) Enqueue(Last + CalcSlope());
+            else if (BufferQueue.Count > 1) Enqueue(Last + CalcSlope());
         }
 
         public double Average

@@ -20,7 +20,9 @@ namespace DoughMonitor
         {
             Document doc = new Document(PageSize.A4.Rotate());
 
-            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, new FileStream(fileToCreate, FileMode.Create));
+            // Closed by doc.Close, or on leaving when an image cannot be read.
+            using var stream = new FileStream(fileToCreate, FileMode.Create);
+            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, stream);
             doc.Open();
 
             iTextSharp.text.Image png = iTextSharp.text.Image.GetInstance(pngFileName);
@@ -38,9 +40,12 @@ namespace DoughMonitor
         {
             Document doc = new Document(PageSize.A4.Rotate());
 
-            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, new FileStream(fileToCreate, FileMode.Create));
+            // Closed by doc.Close, or on leaving when an image cannot be read.
+            using var stream = new FileStream(fileToCreate, FileMode.Create);
+            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, stream);
             doc.Open();
 
+            int page = 0;
             foreach (var bmpFile in bmpFiles)
             {
                 iTextSharp.text.Image bmp = iTextSharp.text.Image.GetInstance(bmpFile);
@@ -57,7 +62,8 @@ namespace DoughMonitor
                 bmp.SetAbsolutePosition(newWidth, newHeight);
 
                 doc.Add(bmp);
-                if (bmpFile != bmpFiles.Last())
+                // Counted, as a file name may be listed more than once.
+                if (++page < bmpFiles.Count)
                     doc.NewPage();
             }
             doc.Close();
@@ -82,6 +88,7 @@ namespace DoughMonitor
             imgWithoutBorders.Save(fileName, ImageFormat.Png);
             img.Dispose();
             imgWithoutBorders.Dispose();
+            graphics.Dispose();
         }
 
         public static Bitmap Extract(Bitmap src, System.Drawing.Rectangle section)

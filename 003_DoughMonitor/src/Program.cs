@@ -25,6 +25,8 @@ namespace DoughMonitor
             Application.SetCompatibleTextRenderingDefault(false);
             ReadArgumentForPlateauValue(args);
             ReadArgumentForDeadVolumeCorrection(args);
+            // defaults for this session
+            ResetSessionVars();
             try
             {
                 LoadSplash();
@@ -32,12 +34,9 @@ namespace DoughMonitor
             catch (Exception e)
             {
                 log.Fatal("Programm was killed", e);
-                // Rethrowing still ends the process after logging, so ResetSessionVars is skipped.
+                // Rethrowing still ends the process after logging.
                 throw;
             }
-
-            // defaults for this session
-            ResetSessionVars();
         }
 
         static void ResetSessionVars()
@@ -77,13 +76,9 @@ namespace DoughMonitor
             {
                 // The splash window's handle belongs to the splash thread, so calls to it are
                 // marshalled there. This branch is reached only if loading never completed,
-                // because completion disposes and clears the splash.
-                loadingSplash.Invoke(new Action(() =>
-                {
-                    loadingSplash.TopMost = true;
-                    loadingSplash.Activate();
-                    loadingSplash.TopMost = false;
-                }));
+                // because completion disposes and clears the splash. Closing it ends the splash
+                // thread, so the process can end.
+                loadingSplash.Invoke(new Action(() => loadingSplash.Close()));
             }
         }
         private static bool ReadArgumentForPlateauValue(string[] args)
@@ -174,6 +169,9 @@ namespace DoughMonitor
             // Stop progress updates before the splash is closed, so none are sent to a disposed
             // form.
             doughMonitorGui.UpdateSplash -= DoughMonitorGuiUpdateSplash;
+            // A fast load can end before the splash thread has made the window's handle, which
+            // BeginInvoke needs.
+            SpinWait.SpinUntil(() => loadingSplash.IsHandleCreated, 5000);
             // Close and dispose on the splash thread. Closing ends that thread's Application.Run,
             // so the thread can finish.
             loadingSplash.BeginInvoke(new Action(() =>

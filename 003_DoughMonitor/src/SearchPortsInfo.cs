@@ -65,6 +65,10 @@ namespace DoughMonitor {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // The owner outlives this dialog, which is made anew for each search.
+            if (disposing && Owner != null) {
+                Owner.LocationChanged -= Location_Changed;
+            }
             base.Dispose(disposing);
         }
 
