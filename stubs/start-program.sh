@@ -7,7 +7,7 @@ here=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$here/../DoughMonitor.slnx" -v q -nologo >/dev/null
 bash "$here/start-heads.sh"
 trap 'bash "$here/stop-heads.sh" >/dev/null' EXIT
-cd "$here/../003_DoughMonitor/bin/Debug/net48"
+cd "$here/../DoughMonitor/bin/Debug/net48"
 if [ -n "$DISPLAY" ]; then
     LD_PRELOAD=$here/bin/ptyshim.so mono DoughMonitor.exe "$@"
 else
