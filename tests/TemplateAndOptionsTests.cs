@@ -181,7 +181,7 @@ namespace DoughMonitor.Tests
                 var factored = Field<TabPage>(gui, "TabProducedFactorVolume");
                 Assert.DoesNotContain(factored, tabs.TabPages.Cast<TabPage>());
 
-                Answer(() => Call(gui, "LogFolderToolStripMenuItem_Click", gui, EventArgs.Empty), form =>
+                Answer(() => Call(gui, "SettingsToolStripMenuItem_Click", gui, EventArgs.Empty), form =>
                 {
                     All<NumericUpDown>(form).First().Value = 1.2M;
                     All<Button>(form).First(b => b.Text == Resources.ConstantStrings.OK).PerformClick();
@@ -191,7 +191,7 @@ namespace DoughMonitor.Tests
                 Settings.Default.Reload();
                 Assert.Equal(1.2, Settings.Default.VolumeFactor);
 
-                Answer(() => Call(gui, "LogFolderToolStripMenuItem_Click", gui, EventArgs.Empty), form =>
+                Answer(() => Call(gui, "SettingsToolStripMenuItem_Click", gui, EventArgs.Empty), form =>
                 {
                     All<NumericUpDown>(form).First().Value = 1M;
                     All<Button>(form).First(b => b.Text == Resources.ConstantStrings.OK).PerformClick();

@@ -42,7 +42,7 @@ namespace DoughMonitor
         }
 
         /// <summary>Called on the reading threads; the labels are written on the UI thread.</summary>
-        public void UpdatewithOutput(RaisingPowerProbe.Output output)
+        public void UpdateWithOutput(RaisingPowerProbe.Output output)
         {
             this.InvokeIfRequired(c =>
             {

@@ -69,7 +69,7 @@ namespace DoughMonitor
             System.Windows.Forms.DataVisualization.Charting.Series series10 = new System.Windows.Forms.DataVisualization.Charting.Series();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DoughMonitorGui));
             this.flowLayoutPanelHeadInformation = new System.Windows.Forms.FlowLayoutPanel();
-            this.FlpTop = new System.Windows.Forms.Panel();
+            this.PanelTop = new System.Windows.Forms.Panel();
             this.LogoPanel = new System.Windows.Forms.Panel();
             this.PanelMillLeft = new System.Windows.Forms.Panel();
             this.PanelMillRight = new System.Windows.Forms.Panel();
@@ -142,7 +142,7 @@ namespace DoughMonitor
             this.panel1 = new System.Windows.Forms.Panel();
             this.panelHeadInfoBottom = new System.Windows.Forms.Panel();
             this.labelHeadInformation = new System.Windows.Forms.Label();
-            this.FlpTop.SuspendLayout();
+            this.PanelTop.SuspendLayout();
             this.panel10.SuspendLayout();
             this.FlowPanelCurrentData.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ChartVolume)).BeginInit();
@@ -184,20 +184,20 @@ namespace DoughMonitor
             this.flowLayoutPanelHeadInformation.Scroll += new System.Windows.Forms.ScrollEventHandler(this.FlowLayoutPanelHeadInformation_Scroll);
             this.flowLayoutPanelHeadInformation.Leave += new System.EventHandler(this.FlowLayoutSensors_Leave);
             // 
-            // FlpTop
+            // PanelTop
             // 
-            this.FlpTop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(19)))), ((int)(((byte)(67)))), ((int)(((byte)(149)))));
-            this.FlpTop.Controls.Add(this.LogoPanel);
-            this.FlpTop.Controls.Add(this.PanelMillLeft);
-            this.FlpTop.Controls.Add(this.PanelMillRight);
-            this.FlpTop.Controls.Add(this.panel2);
-            this.FlpTop.Controls.Add(this.panel3);
-            this.FlpTop.Dock = System.Windows.Forms.DockStyle.Top;
-            this.FlpTop.Location = new System.Drawing.Point(0, 28);
-            this.FlpTop.Margin = new System.Windows.Forms.Padding(1);
-            this.FlpTop.Name = "FlpTop";
-            this.FlpTop.Size = new System.Drawing.Size(1058, 80);
-            this.FlpTop.TabIndex = 9;
+            this.PanelTop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(19)))), ((int)(((byte)(67)))), ((int)(((byte)(149)))));
+            this.PanelTop.Controls.Add(this.LogoPanel);
+            this.PanelTop.Controls.Add(this.PanelMillLeft);
+            this.PanelTop.Controls.Add(this.PanelMillRight);
+            this.PanelTop.Controls.Add(this.panel2);
+            this.PanelTop.Controls.Add(this.panel3);
+            this.PanelTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.PanelTop.Location = new System.Drawing.Point(0, 28);
+            this.PanelTop.Margin = new System.Windows.Forms.Padding(1);
+            this.PanelTop.Name = "PanelTop";
+            this.PanelTop.Size = new System.Drawing.Size(1058, 80);
+            this.PanelTop.TabIndex = 9;
             // 
             // LogoPanel
             // 
@@ -1070,7 +1070,7 @@ namespace DoughMonitor
             this.editTemplateMenuItem,
             this.renameTemplateMenuItem,
             this.deleteTemplateMenuItem});
-            this.TemplatesMenuStrip.Name = "HeadMenuStrip";
+            this.TemplatesMenuStrip.Name = "TemplatesMenuStrip";
             this.TemplatesMenuStrip.OwnerItem = this.standardStartToolStripMenuItem;
             this.TemplatesMenuStrip.Size = new System.Drawing.Size(122, 82);
             // 
@@ -1130,7 +1130,7 @@ namespace DoughMonitor
             this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
             this.settingsToolStripMenuItem.Size = new System.Drawing.Size(81, 24);
             this.settingsToolStripMenuItem.Text = "&Options";
-            this.settingsToolStripMenuItem.Click += new System.EventHandler(this.LogFolderToolStripMenuItem_Click);
+            this.settingsToolStripMenuItem.Click += new System.EventHandler(this.SettingsToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 
@@ -1182,7 +1182,7 @@ namespace DoughMonitor
             this.ClientSize = new System.Drawing.Size(1058, 661);
             this.Controls.Add(this.TabControlMain);
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.FlpTop);
+            this.Controls.Add(this.PanelTop);
             this.Controls.Add(this.menuStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MinimumSize = new System.Drawing.Size(1023, 699);
@@ -1190,9 +1190,9 @@ namespace DoughMonitor
             this.Text = "YeastForce Monitor V Demo";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ProbeControlGui_FormClosing);
             this.Load += new System.EventHandler(this.ProbeControlGUI_Load);
-            this.Shown += new System.EventHandler(this.Form1_Shown);
-            this.FlpTop.ResumeLayout(false);
-            this.FlpTop.PerformLayout();
+            this.Shown += new System.EventHandler(this.DoughMonitorGui_Shown);
+            this.PanelTop.ResumeLayout(false);
+            this.PanelTop.PerformLayout();
             this.panel10.ResumeLayout(false);
             this.FlowPanelCurrentData.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ChartVolume)).EndInit();
@@ -1231,7 +1231,7 @@ namespace DoughMonitor
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelHeadInformation;
         private System.Windows.Forms.FlowLayoutPanel FlowPanelCurrentData;
         private System.Windows.Forms.DataVisualization.Charting.Chart ChartVolume;
-        private System.Windows.Forms.Panel FlpTop;
+        private System.Windows.Forms.Panel PanelTop;
         private System.Windows.Forms.Panel PanelMillRight;
         private System.Windows.Forms.Panel LogoPanel;
         private System.Windows.Forms.Panel PanelMillLeft;

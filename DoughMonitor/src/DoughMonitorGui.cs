@@ -215,8 +215,7 @@ namespace DoughMonitor
             }
 
             // Exact comparison: any VolumeFactor other than 1.0 shows the factored-volume tab.
-            var showproducedFactorVolTab = (Settings.Default.VolumeFactor != 1.0);
-            TabProducedFactorVolume.SetVisibility(showproducedFactorVolTab);
+            TabProducedFactorVolume.SetVisibility(Settings.Default.VolumeFactor != 1.0);
         }
 
         private void InitializeHeadsAndTemplates()
@@ -281,7 +280,7 @@ namespace DoughMonitor
             }
 
          // Overwritten with 330 on every start, whatever value was stored before.
-         Settings.Default.OnePointSlopeRange = (int)Math.Floor(330.0);
+         Settings.Default.OnePointSlopeRange = 330;
          Settings.Default.Save();
         }
 
@@ -410,9 +409,9 @@ namespace DoughMonitor
             // The index of the separator equals the number of template items above it. Removing
             // index 0 that many times clears exactly those items and keeps Load, New and New from
             // Template.
-            var noTemplates = TemplatesToolStripMenuItem.DropDownItems.IndexOf(templatesMenuStripSeparator);
+            var templateItemCount = TemplatesToolStripMenuItem.DropDownItems.IndexOf(templatesMenuStripSeparator);
 
-            for (int i = 0; i < noTemplates; i++)
+            for (int i = 0; i < templateItemCount; i++)
             {
                 TemplatesToolStripMenuItem.DropDownItems.RemoveAt(0);
             }
@@ -460,8 +459,8 @@ namespace DoughMonitor
             OnUpdateSplash(new UpdateSplashEventArgs(SplashScreen.LoadingState.AddCustomMethodControls));
             //Clear Heads 
 
-            var noHeads = HeadsToolStripMenuItem.DropDownItems.IndexOf(headsMenuStripSeparator);
-            for (int i = 0; i < noHeads; i++)
+            var headItemCount = HeadsToolStripMenuItem.DropDownItems.IndexOf(headsMenuStripSeparator);
+            for (int i = 0; i < headItemCount; i++)
             {
                 HeadsToolStripMenuItem.DropDownItems.RemoveAt(0);
             }
@@ -577,8 +576,8 @@ namespace DoughMonitor
             if (chart.Titles.Count < 1)
             {
                Font titleFont = new Font( SystemFonts.DefaultFont.FontFamily, 11, FontStyle.Bold);
-               System.Windows.Forms.DataVisualization.Charting.Title newtitle = new System.Windows.Forms.DataVisualization.Charting.Title(title, Docking.Top, titleFont, Color.Black);
-               chart.Titles.Add(newtitle);
+               System.Windows.Forms.DataVisualization.Charting.Title newTitle = new System.Windows.Forms.DataVisualization.Charting.Title(title, Docking.Top, titleFont, Color.Black);
+               chart.Titles.Add(newTitle);
             }
             // With Palette None, series colors are taken from PaletteCustomColors. The designer
             // sets those only on the volume and factored-volume charts.
@@ -616,7 +615,7 @@ namespace DoughMonitor
             {
                 var state = rppLink.RaisingPowerProbe.State;
 
-                rppLink.CurrentDataControl.UpdatewithOutput(output);
+                rppLink.CurrentDataControl.UpdateWithOutput(output);
 
                 // if sensor is running update HeadInfo output labels with values of current output
                 if (state == RaisingPowerProbe.Status.Running)  
@@ -676,8 +675,8 @@ namespace DoughMonitor
                                 // VolumeFactor differs from exactly 1.0.
                                 if (Settings.Default.VolumeFactor != 1.0)
                                 {
-                                    var reportCreatorDes = new ReportCreator(rppLink) { UseVolumeFactor = true };
-                                    reportCreatorDes.Show();
+                                    var factorReportCreator = new ReportCreator(rppLink) { UseVolumeFactor = true };
+                                    factorReportCreator.Show();
                                 }
                             }
                             catch (Exception ex)
@@ -907,7 +906,7 @@ namespace DoughMonitor
         #region GUI and HeadInfo Stuff
 
         // tastatur select events dürfen eigentlich nur auf tabcontrol1 wirken.....
-        private void Form1_Shown(object sender, EventArgs e)
+        private void DoughMonitorGui_Shown(object sender, EventArgs e)
         {
             TabControlCharting.Select();
             FlowPanelCurrentData.Hide();
@@ -1056,12 +1055,11 @@ namespace DoughMonitor
                         if (state == RaisingPowerProbe.Status.Running
                             || state == RaisingPowerProbe.Status.HasError)
                         {
-                            var tt = rppLink.HeadInfo.HeadInfoControl;
                             new EvteRex.ToolTip()
                             {
                                 IsBalloon = true, ToolTipTitle = "Stopping Sensor before Quit",
                                 ToolTipIcon = ToolTipIcon.Info
-                            }.Show("Stop Sensor " + rppLink.Id, tt, 1500);
+                            }.Show("Stop Sensor " + rppLink.Id, rppLink.HeadInfo.HeadInfoControl, 1500);
                             await Task.Delay(200);
                             await rppLink.RaisingPowerProbe.StopMeasurement();
                         }
@@ -1136,7 +1134,7 @@ namespace DoughMonitor
         /// <param name="e"></param>
         private async void HeadInfoControl_ButtonStartClick(object sender, HeadInfo.TransferArgs e)
         {
-            var headInfoControl = ((HeadInfoControl)sender);
+            var headInfoControl = (HeadInfoControl)sender;
             // A head that already has a link is ignored. A second start needs a reset first, which
             // removes the link.
             if (!HeadInfoToRppLinkMap.ContainsKey(e.HeadInfo))
@@ -1204,7 +1202,7 @@ namespace DoughMonitor
 
         private async void HeadInfoControl_ButtonStopClick(object sender, HeadInfo.TransferArgs e)
         {
-            var headInfoControl = ((HeadInfoControl)sender);
+            var headInfoControl = (HeadInfoControl)sender;
             if (HeadInfoToRppLinkMap.ContainsKey(e.HeadInfo))
             {
                 var rppLink = HeadInfoToRppLinkMap[e.HeadInfo];
@@ -1234,8 +1232,8 @@ namespace DoughMonitor
         {
             try
             {
-                var headInfo = (e.HeadInfo);
-                var hiMenuStrip = ((HeadInfoMenuStrip)sender);
+                var headInfo = e.HeadInfo;
+                var hiMenuStrip = (HeadInfoMenuStrip)sender;
 
                 HeadsToolStripMenuItem.DropDown.Items.Remove(hiMenuStrip);
                 flowLayoutPanelHeadInformation.Controls.Remove(headInfo.HeadInfoControl);
@@ -1520,7 +1518,7 @@ namespace DoughMonitor
         {
             try
             {
-                var dtMenuStrip = ((DoughTemplateMenuStrip)sender);
+                var dtMenuStrip = (DoughTemplateMenuStrip)sender;
                 TemplatesToolStripMenuItem.DropDownItems.Remove(dtMenuStrip);
                 // Removal by the menu item's Text works only while that text equals the dictionary
                 // key, which is the Title.
@@ -1666,7 +1664,7 @@ namespace DoughMonitor
             }
         }
 
-        private void LogFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        private void SettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             using (var optionsDialog = new OptionsForm())
             {
@@ -1675,8 +1673,7 @@ namespace DoughMonitor
 
                 // Re-evaluated after the options dialog, because VolumeFactor may have been
                 // changed there.
-                var showproducedFactorVolTab = (Settings.Default.VolumeFactor != 1.0);
-                TabProducedFactorVolume.SetVisibility(showproducedFactorVolTab);
+                TabProducedFactorVolume.SetVisibility(Settings.Default.VolumeFactor != 1.0);
             }
         }
 

@@ -18,21 +18,21 @@ namespace DoughMonitor
             /// </summary>
             public static DoughTemplate Deserialize(string filename)
             {
-                DoughTemplate item;
+                DoughTemplate template;
 
-                var ser = new XmlSerializer(typeof (DoughTemplate));
+                var serializer = new XmlSerializer(typeof (DoughTemplate));
                 try
                 {
                     using (var reader = File.OpenText(filename))
                     {
-                        item = ((DoughTemplate) ser.Deserialize(reader));
+                        template = (DoughTemplate)serializer.Deserialize(reader);
                     }
 
                     // The serializer uses the parameterless constructor, so the XmlIgnore parts
                     // are built here after the values are read.
-                    item.LoadControls();
+                    template.LoadControls();
 
-                    return item;
+                    return template;
                 }
                 catch (InvalidOperationException ex)
                 {
@@ -42,13 +42,13 @@ namespace DoughMonitor
                 return null;
             }
 
-            public static bool Serialize(DoughTemplate doughTemplate, string targetDirectory)
+            public static bool Serialize(DoughTemplate doughTemplate, string targetPath)
             {
             
 
                 XmlSerializer serializer = new XmlSerializer(typeof(DoughTemplate));
 
-                System.IO.FileInfo info = new System.IO.FileInfo(targetDirectory);
+                System.IO.FileInfo info = new System.IO.FileInfo(targetPath);
                 string directory = "";
                     // A path with an extension is treated as a file path and only its folder is
                     // kept, so Save can pass XmlFullFilename; the file name always comes from
@@ -59,7 +59,7 @@ namespace DoughMonitor
                     }
                     else
                 {
-                    directory = Path.Combine(targetDirectory, "");
+                    directory = Path.Combine(targetPath, "");
                 }
 
                 string filename = Path.Combine(directory, doughTemplate.XmlFileName);

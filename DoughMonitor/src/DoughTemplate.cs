@@ -27,7 +27,7 @@ namespace DoughMonitor
 
         public event EventHandler<ContentUpdatedEventArgs> ContentUpdated;
 
-        protected virtual void OnTemplateUpdated(ContentUpdatedEventArgs e)
+        protected virtual void OnContentUpdated(ContentUpdatedEventArgs e)
         {
             ContentUpdated?.Invoke(this, e);
         }
@@ -189,7 +189,7 @@ namespace DoughMonitor
             // Labels are padded to 27 characters and values are right-aligned, so columns line up
             // only in a monospace font. For example, JarVolume 570 gives "570.0 [ml]" and
             // MeasurementDuration 120 gives "120   [min]".
-            List<string> tool = new List<string>
+            List<string> lines = new List<string>
             {
                 "   --Measurement--",
                 $"{"JarVolume:",-27}{JarVolume,5:F1}{" [ml]"}",
@@ -218,7 +218,7 @@ namespace DoughMonitor
                 $"{"Write Csv Report:",-27}{(WriteIntoCsvReport ? "Yes" : "No"),-5}",
             };
             // An unused DefaultComment entry is an empty string and still adds a blank line.
-            return string.Join(Environment.NewLine, tool);
+            return string.Join(Environment.NewLine, lines);
 
         }
 
@@ -236,7 +236,7 @@ namespace DoughMonitor
         public void InitiateUpdate(object initiator)
         {
             ToolTipText = CreateToolTipText();
-            OnTemplateUpdated(new ContentUpdatedEventArgs(initiator));
+            OnContentUpdated(new ContentUpdatedEventArgs(initiator));
 
         }
 

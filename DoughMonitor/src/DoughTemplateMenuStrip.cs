@@ -104,23 +104,23 @@ namespace DoughMonitor
         {
             // The first line shows the prompt followed by the current title, the second line stays
             // empty, and the box is prefilled with the current title.
-            var sf = new EnterTextForm(
+            var renameForm = new EnterTextForm(
                 LocalisationStrings.RenameTemplate + doughTemplate.Title,
                 "",
                 LocalisationStrings.RenameTemplate,
                 doughTemplate.Title);
 
-            if (sf.ShowDialog() == DialogResult.OK)
+            if (renameForm.ShowDialog() == DialogResult.OK)
             {
                 // An unchanged name skips all file work but still reaches the refresh below.
-                if (doughTemplate.Title != sf.TextBoxText)
+                if (doughTemplate.Title != renameForm.TextBoxText)
                 {
                     // XmlFullFilename follows Title, so the old path must be read before Title
                     // changes and the new path after.
                     string xmlOld = doughTemplate.XmlFullFilename;
                     string titleOld = doughTemplate.Title;
 
-                    doughTemplate.Title = sf.TextBoxText;
+                    doughTemplate.Title = renameForm.TextBoxText;
                     string xmlNew = doughTemplate.XmlFullFilename;
 
 

@@ -18,7 +18,7 @@ namespace DoughMonitor
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EnterTextForm));
             this.textBoxEnterText = new System.Windows.Forms.TextBox();
             this.buttonOK = new System.Windows.Forms.Button();
-            this.decriptionLabel1 = new System.Windows.Forms.Label();
+            this.descriptionLabel1 = new System.Windows.Forms.Label();
             this.descriptionLabel2 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -40,14 +40,14 @@ namespace DoughMonitor
             this.buttonOK.Text = DoughMonitor.Resources.ConstantStrings.OK;
             this.buttonOK.UseVisualStyleBackColor = true;
             // 
-            // decriptionLabel1
+            // descriptionLabel1
             // 
-            this.decriptionLabel1.Location = new System.Drawing.Point(12, 6);
-            this.decriptionLabel1.Name = "decriptionLabel1";
-            this.decriptionLabel1.Size = new System.Drawing.Size(307, 18);
-            this.decriptionLabel1.TabIndex = 2;
-            this.decriptionLabel1.Text = DoughMonitor.Resources.ConstantStrings._MinusWithSpaces;
-            this.decriptionLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.descriptionLabel1.Location = new System.Drawing.Point(12, 6);
+            this.descriptionLabel1.Name = "descriptionLabel1";
+            this.descriptionLabel1.Size = new System.Drawing.Size(307, 18);
+            this.descriptionLabel1.TabIndex = 2;
+            this.descriptionLabel1.Text = DoughMonitor.Resources.ConstantStrings._MinusWithSpaces;
+            this.descriptionLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // descriptionLabel2
             // 
@@ -64,7 +64,7 @@ namespace DoughMonitor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(334, 111);
             this.Controls.Add(this.descriptionLabel2);
-            this.Controls.Add(this.decriptionLabel1);
+            this.Controls.Add(this.descriptionLabel1);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.textBoxEnterText);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -80,7 +80,7 @@ namespace DoughMonitor
 
         private System.Windows.Forms.TextBox textBoxEnterText;
         private System.Windows.Forms.Button buttonOK;
-        private System.Windows.Forms.Label decriptionLabel1;
+        private System.Windows.Forms.Label descriptionLabel1;
         private System.Windows.Forms.Label descriptionLabel2;
     }
 }

@@ -6,7 +6,7 @@ namespace DoughMonitor
 {
     public partial class EnterTextForm : Form
     {
-        private string DescriptionLine1 { set { decriptionLabel1.Text = value; } }
+        private string DescriptionLine1 { set { descriptionLabel1.Text = value; } }
         private string DescriptionLine2 { set { descriptionLabel2.Text = value; } }
         /// <summary>
         /// Reads the live box text, so after ShowDialog it holds what the user typed.
@@ -35,8 +35,7 @@ namespace DoughMonitor
         /// </summary>
         private void TextBoxEnterText_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return 
-                || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 buttonOK.PerformClick();
                 

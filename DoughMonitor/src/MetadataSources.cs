@@ -51,8 +51,8 @@ namespace DoughMonitor
         public MetadataSources(string localization)
         {
             string currentDir = Directory.GetCurrentDirectory();
-            string ressourcesPath = Path.Combine(currentDir, "Resources");
-            string localizedDoughArt = "";
+            string resourcesPath = Path.Combine(currentDir, "Resources");
+            string localizedFilePath = "";
             // Matching is exact and case-sensitive. A null or unlisted culture goes to default.
             switch (localization)
             {
@@ -101,11 +101,11 @@ namespace DoughMonitor
 
             }
             // If the Resources folder does not exist, writing throws and the constructor fails.
-            localizedDoughArt = Path.Combine(ressourcesPath, "MetaDataSource" + localization + ".xml");
+            localizedFilePath = Path.Combine(resourcesPath, "MetaDataSource" + localization + ".xml");
 
-            // Write localisedDoughArt for localisation of DoughArt strings
-            Serialize(localizedDoughArt, this);
-            log.Debug("Localisation MetaDataSource xmlFile:" + localizedDoughArt);
+            // Writes the lists of this culture to its localized file.
+            Serialize(localizedFilePath, this);
+            log.Debug("Localisation MetaDataSource xmlFile:" + localizedFilePath);
 
         }
 
@@ -143,15 +143,13 @@ namespace DoughMonitor
         /// </summary>
         public static MetadataSources Deserialize(string fileName)
         {
-            MetadataSources sources = new MetadataSources();
-            XmlSerializer sr = new XmlSerializer(typeof(MetadataSources));
+            XmlSerializer serializer = new XmlSerializer(typeof(MetadataSources));
             try
             {
                 using (StreamReader file = File.OpenText(fileName))
                 {
-                    sources = (MetadataSources)sr.Deserialize(file);
+                    return (MetadataSources)serializer.Deserialize(file);
                 }
-                return sources;
             }
             catch (InvalidOperationException e)
             {
@@ -167,12 +165,12 @@ namespace DoughMonitor
         /// </summary>
         public static bool Serialize(string fileName, MetadataSources metadata)
         {
-            XmlSerializer sr = new XmlSerializer(typeof(MetadataSources));
+            XmlSerializer serializer = new XmlSerializer(typeof(MetadataSources));
             using (StreamWriter file = File.CreateText(fileName))
             {
                 try
                 {
-                    sr.Serialize(file, metadata);
+                    serializer.Serialize(file, metadata);
                     return true;
                 }
                 catch (Exception x)

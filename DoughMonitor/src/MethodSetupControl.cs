@@ -115,23 +115,23 @@ namespace DoughMonitor
         public int MeasurementDuration
         {
             get { return doughTemplate.MeasurementDuration; }
-            set { numericMeasurementDuration.InvokeIfRequired(c => c.Value = (decimal)value); }
+            set { numericMeasurementDuration.InvokeIfRequired(c => c.Value = value); }
         }
         public int StartDelay
         {
             get { return doughTemplate.StartDelay; }
-            set { numericStartDelay.InvokeIfRequired(c => c.Value = (decimal)value); }
+            set { numericStartDelay.InvokeIfRequired(c => c.Value = value); }
         }
         public int LoggingInterval_sec
         {
             get { return doughTemplate.LoggingInterval_sec; }
-            set { numericLoggingInterval.InvokeIfRequired(c => c.Value = (decimal)value); }
+            set { numericLoggingInterval.InvokeIfRequired(c => c.Value = value); }
         }
 
         public int CalculationTemperature
         {
             get { return doughTemplate.CalculationTemperature; }
-            set { numericCalculationTemperature.InvokeIfRequired(c => c.Value = (decimal)value); }
+            set { numericCalculationTemperature.InvokeIfRequired(c => c.Value = value); }
         }
 
         public bool LogRawData
@@ -142,7 +142,7 @@ namespace DoughMonitor
         public int SummaryInterval_min
         {
             get { return doughTemplate.SummaryInterval_min; }
-            set { numericSummaryInterval.InvokeIfRequired(c => c.Value = (decimal)value); }
+            set { numericSummaryInterval.InvokeIfRequired(c => c.Value = value); }
         }
         public bool ShowChartProducedVolume
         {
@@ -310,7 +310,7 @@ namespace DoughMonitor
             FillComboBoxes();
 
             UpdateControlWithTemplate();
-            doughTemplate.ContentUpdated += DoughTemplate_TemplateUpdated;
+            doughTemplate.ContentUpdated += DoughTemplate_ContentUpdated;
 
             Initialize();
             // place in center of parent window
@@ -430,8 +430,8 @@ namespace DoughMonitor
 
         #region Event Handler
 
-        // Handle Event 'TemplateUpdated' from _doughTemplate class
-        private void DoughTemplate_TemplateUpdated(object sender, ContentUpdatedEventArgs e)
+        // Handles the ContentUpdated event of doughTemplate.
+        private void DoughTemplate_ContentUpdated(object sender, ContentUpdatedEventArgs e)
         {
             // Updates started by this form pass it as the initiator. Skipping them keeps the form
             // from reloading its own controls while the user edits.
@@ -445,7 +445,7 @@ namespace DoughMonitor
         // Enter jumps to the next item
         void Control_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 SelectNextControl((Control)sender, true, true, true, true);
             }
@@ -495,8 +495,7 @@ namespace DoughMonitor
         {
             // Items are the KeyValuePair entries bound from DictionaryForComboBox, and Key holds
             // the shown text.
-            var selectedData = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value;
-            string selectedValue = selectedData.Key;
+            string selectedValue = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value.Key;
             if (selectedValue == NewOrEditText)
             {
                 // After the list is edited it is saved, and the template value is reselected if it
@@ -516,8 +515,7 @@ namespace DoughMonitor
 
         private void ComboBoxDoughType_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            var selectedData = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value;
-            string selectedValue = selectedData.Key;
+            string selectedValue = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value.Key;
             if (selectedValue == NewOrEditText)
             {
                 metadata.DoughType = MetaTypeDoughType.Edit();
@@ -534,8 +532,7 @@ namespace DoughMonitor
 
         private void ComboBoxPackaging_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            var selectedData = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value;
-            string selectedValue = selectedData.Key;
+            string selectedValue = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value.Key;
             if (selectedValue == NewOrEditText)
             {
                 metadata.Packaging = MetaTypePackaging.Edit();
@@ -552,8 +549,7 @@ namespace DoughMonitor
 
         private void ComboBoxDilution_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            var selectedData = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value;
-            string selectedValue = selectedData.Key;
+            string selectedValue = ((sender as ComboBox).SelectedItem as KeyValuePair<string, int>?).Value.Key;
             if (selectedValue == NewOrEditText)
             {
                 metadata.Dilution = MetaTypeDilution.Edit();
@@ -649,7 +645,7 @@ namespace DoughMonitor
             await System.Threading.Tasks.Task.Delay(10);
             doughTemplate.Save();
             log.Debug("Save: >> Default Comment: " + doughTemplate.DefaultComment);
-            // Passing this as initiator makes DoughTemplate_TemplateUpdated skip reloading this
+            // Passing this as initiator makes DoughTemplate_ContentUpdated skip reloading this
             // form.
             doughTemplate.InitiateUpdate(this);
         }
@@ -680,11 +676,11 @@ namespace DoughMonitor
             if (SummaryInterval_min == 0) return;
             // Both operands are cast to double so the ratio keeps its fraction: 125 / 10 gives
             // 12.5, not 12.
-            double roundingStep = (double)MeasurementDuration / (double)SummaryInterval_min;
+            double summaryPointCount = (double)MeasurementDuration / (double)SummaryInterval_min;
 
             // The SummaryInterval_min setter only changes numericSummaryInterval. doughTemplate
             // takes the new value when that control next raises Validating.
-            if (roundingStep >= 18d || roundingStep <= 10d)
+            if (summaryPointCount >= 18d || summaryPointCount <= 10d)
             {
                 if (MeasurementDuration < 16) SummaryInterval_min = 1;
                 else if (MeasurementDuration < 30) SummaryInterval_min = 2;

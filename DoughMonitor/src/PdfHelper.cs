@@ -21,7 +21,7 @@ namespace DoughMonitor
 
             // Closed by doc.Close, or on leaving when an image cannot be read.
             using var stream = new FileStream(fileToCreate, FileMode.Create);
-            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, stream);
+            PdfWriter.GetInstance(doc, stream);
             doc.Open();
 
             iTextSharp.text.Image png = iTextSharp.text.Image.GetInstance(pngFileName);
@@ -35,55 +35,55 @@ namespace DoughMonitor
             doc.Close();
         }
 
-        public static void CreatePDF(String fileToCreate, List<String> bmpFiles)
+        public static void CreatePDF(String fileToCreate, List<String> imageFiles)
         {
             Document doc = new Document(PageSize.A4.Rotate());
 
             // Closed by doc.Close, or on leaving when an image cannot be read.
             using var stream = new FileStream(fileToCreate, FileMode.Create);
-            PdfWriter pdfWriter = PdfWriter.GetInstance(doc, stream);
+            PdfWriter.GetInstance(doc, stream);
             doc.Open();
 
             int page = 0;
-            foreach (var bmpFile in bmpFiles)
+            foreach (var imageFile in imageFiles)
             {
-                iTextSharp.text.Image bmp = iTextSharp.text.Image.GetInstance(bmpFile);
+                iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(imageFile);
                 float height = doc.PageSize.Height;
                 float width = doc.PageSize.Width;
-                float inchInPoints = 18f;
+                float marginInPoints = 18f;
 
                 // Leaves an 18 pt margin on every side, then centres the image. For example, A4
                 // landscape is 842 x 595 pt, so the fit box is 806 x 559; an image scaled to 806 x
                 // 400 lands at x 18, y 97.5.
-                bmp.ScaleToFit(width - (inchInPoints * 2), height - (inchInPoints * 2));
-                var newWidth = (width - bmp.ScaledWidth) / 2f;
-                var newHeight = (height - bmp.ScaledHeight) / 2f;
-                bmp.SetAbsolutePosition(newWidth, newHeight);
+                image.ScaleToFit(width - (marginInPoints * 2), height - (marginInPoints * 2));
+                var x = (width - image.ScaledWidth) / 2f;
+                var y = (height - image.ScaledHeight) / 2f;
+                image.SetAbsolutePosition(x, y);
 
-                doc.Add(bmp);
+                doc.Add(image);
                 // Counted, as a file name may be listed more than once.
-                if (++page < bmpFiles.Count)
+                if (++page < imageFiles.Count)
                     doc.NewPage();
             }
             doc.Close();
         }
 
-        public static void ControlToBmp(Control controlToPrint, string fileName)
+        public static void ControlToPng(Control controlToPrint, string fileName)
         {
             var graphics = controlToPrint.CreateGraphics();
             var img = new Bitmap(controlToPrint.Width, controlToPrint.Height);
 
-            int heightWithoutBorders = controlToPrint.ClientSize.Width;
-            int widthWithoutBorders = controlToPrint.ClientSize.Height;
+            int widthWithoutBorders = controlToPrint.ClientSize.Width;
+            int heightWithoutBorders = controlToPrint.ClientSize.Height;
             // The side border is half of the width difference. The top border is the height
             // difference minus one side border, which is assumed for the bottom edge.
-            int borderHorizontal = (controlToPrint.Width - heightWithoutBorders) / 2;
-            int borderVertical = controlToPrint.Height - widthWithoutBorders - borderHorizontal;
+            int borderHorizontal = (controlToPrint.Width - widthWithoutBorders) / 2;
+            int borderVertical = controlToPrint.Height - heightWithoutBorders - borderHorizontal;
 
             // Renders the whole control, including the non-client area; the client rectangle is
             // then cut out.
             controlToPrint.DrawToBitmap(img, new System.Drawing.Rectangle(0, 0, controlToPrint.Width, controlToPrint.Height));
-            Bitmap imgWithoutBorders = PdfHelper.Extract(img, new System.Drawing.Rectangle(borderHorizontal, borderVertical, heightWithoutBorders, widthWithoutBorders));
+            Bitmap imgWithoutBorders = PdfHelper.Extract(img, new System.Drawing.Rectangle(borderHorizontal, borderVertical, widthWithoutBorders, heightWithoutBorders));
             imgWithoutBorders.Save(fileName, ImageFormat.Png);
             img.Dispose();
             imgWithoutBorders.Dispose();

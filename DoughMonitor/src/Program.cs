@@ -50,8 +50,8 @@ namespace DoughMonitor
 
             if (loadingSplash != null)
             {
-                // Splashscreen as paralell running Windows Form                                               
-                Thread mainThread = new Thread
+                // Splash screen as a Windows Form running in parallel
+                Thread splashThread = new Thread
                     (
                         new ThreadStart
                         (() =>
@@ -63,14 +63,14 @@ namespace DoughMonitor
                     );
                 // Windows Forms needs a single-threaded apartment thread to run the splash
                 // screen's own message loop.
-                mainThread.SetApartmentState(ApartmentState.STA);
-                mainThread.Start();
+                splashThread.SetApartmentState(ApartmentState.STA);
+                splashThread.Start();
             }
             // Load DoughMonitor gui
             doughMonitorGui = new DoughMonitorGui();
             doughMonitorGui.LoadCompleted += DoughMonitorGuiLoadCompleted;
             doughMonitorGui.UpdateSplash += DoughMonitorGuiUpdateSplash;
-            // Start teh main wondow
+            // Start the main window
             Application.Run(doughMonitorGui);
             if (loadingSplash != null && !loadingSplash.Disposing && !loadingSplash.IsDisposed)
             {
@@ -86,11 +86,11 @@ namespace DoughMonitor
             bool result = false;
             foreach (string arg in args)
             {
-                string lArg = arg.ToLower();
+                string lowerArg = arg.ToLower();
                 int val;
                 // Case-insensitive: "PVC12" sets 12. A later matching argument overrides an
                 // earlier one.
-                if (lArg.Contains("pvc") && int.TryParse(lArg.Replace("pvc", ""), out val))
+                if (lowerArg.Contains("pvc") && int.TryParse(lowerArg.Replace("pvc", ""), out val))
                 {
                     Settings.Default.PlateauValueCount = val;
                     result = true;
