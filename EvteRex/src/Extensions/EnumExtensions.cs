@@ -36,16 +36,16 @@ namespace EvteRex.Extensions
         {
             // Loaded names go into the static shared dictionary, which can be passed to ToString
             // above.
-            foreach (KeyValuePair<Enum, string> keyAndvalue in additionalDictionary)
+            foreach (KeyValuePair<Enum, string> keyAndValue in additionalDictionary)
             {
                 // A key that is already present is overwritten, so the last loaded name wins.
-                if (!EnumDictionary.ContainsKey(keyAndvalue.Key))
+                if (!EnumDictionary.ContainsKey(keyAndValue.Key))
                 {
-                    EnumDictionary.Add(keyAndvalue.Key, keyAndvalue.Value);
+                    EnumDictionary.Add(keyAndValue.Key, keyAndValue.Value);
                 }
                 else
                 {
-                    EnumDictionary[keyAndvalue.Key] = keyAndvalue.Value;
+                    EnumDictionary[keyAndValue.Key] = keyAndValue.Value;
                 }
             }
         }

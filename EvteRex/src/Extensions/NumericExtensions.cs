@@ -28,16 +28,16 @@ namespace EvteRex.Extensions
         /// https://stackoverflow.com/questions/2105885/c-sharp-controlling-how-a-double-will-be-represented-when-converted-to-a-string
         /// </summary>
         /// <param name="value"></param>
-        /// <param name="decimalSeperator"></param>
+        /// <param name="decimalSeparator"></param>
         /// <param name="format"></param>
         /// <returns></returns>
-        public static string ToString(this double value, char decimalSeperator, string format = "G")
+        public static string ToString(this double value, char decimalSeparator, string format = "G")
         {
             // Only the decimal separator differs from invariant defaults. For example, 1234.5 with
             // ',' gives "1234,5".
             NumberFormatInfo numberFormatInfo = new NumberFormatInfo
             {
-                NumberDecimalSeparator = decimalSeperator.ToString()
+                NumberDecimalSeparator = decimalSeparator.ToString()
             };
 
             return value.ToString(format, numberFormatInfo);

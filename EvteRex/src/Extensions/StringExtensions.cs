@@ -16,10 +16,9 @@ namespace EvteRex.Extensions
         /// <returns></returns>
         public static bool IsNumeric(this string theValue)
         {
-            decimal result;
             // Accepts thousands separators, parentheses and exponents, so "(1,000)" is true.
             // Values outside the decimal range, such as "1e30", give false.
-            return decimal.TryParse(theValue, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out result);
+            return decimal.TryParse(theValue, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out _);
         }
 
         public static bool Contains(this string source, string toCheck, System.StringComparison comp = System.StringComparison.InvariantCultureIgnoreCase)
@@ -39,27 +38,27 @@ namespace EvteRex.Extensions
             return string.Join(separator, filename.Split(Path.GetInvalidFileNameChars()));
         }
 
-        public static string GetSafePath(string pathName, string seperator = "_")
+        public static string GetSafePath(string pathName, string separator = "_")
         {
             // The invalid-path set is narrower than the file-name set. Directory separators are
             // kept.
-            return string.Join(seperator, pathName.Split(Path.GetInvalidPathChars()));
+            return string.Join(separator, pathName.Split(Path.GetInvalidPathChars()));
         }
 
         /// <summary>
         /// https://stackoverflow.com/questions/894263/identify-if-a-string-is-a-number
         /// </summary>
-        /// <param name="In"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        public static double? ToDouble(this string In)
+        public static double? ToDouble(this string value)
         {
             // Commas become dots, so "1,5" parses as 1.5 and "1,234.5" becomes "1.234.5", which
             // gives null. A null input throws here, outside the try.
-            In = In.Replace(",", ".");
+            value = value.Replace(",", ".");
 
             try
             {
-                return double.Parse(In, CultureInfo.InvariantCulture);
+                return double.Parse(value, CultureInfo.InvariantCulture);
             }
             catch
             {

@@ -6,11 +6,11 @@ namespace System.Timers
     /// </summary>
     public class Watchdog : Timer
     {
-        int Interval;
+        int timeout;
         public Watchdog(int timeout, ElapsedEventHandler elapsedEventHandler)
         {
             this.Elapsed += elapsedEventHandler;
-            this.Interval = timeout;
+            this.timeout = timeout;
             if (timeout > 0) { base.Interval = timeout; }
         }
 
@@ -27,11 +27,11 @@ namespace System.Timers
         {
             get
             {
-                return Interval;
+                return timeout;
             }
             set
             {
-                this.Interval = value;
+                this.timeout = value;
                 if (value > 0) { base.Interval = value; }
             }
         }

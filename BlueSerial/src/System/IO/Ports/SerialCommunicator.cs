@@ -314,15 +314,15 @@ namespace System.IO.Ports
                     serialPort.Open();
                 }
             }
-            catch (InvalidOperationException Ioe)
+            catch (InvalidOperationException ex)
             {
                 // A concurrent open between the IsOpen check and Open is logged and ignored; other
                 // invalid states rethrow.
-                if (Ioe.Message.Contains("is already open"))
+                if (ex.Message.Contains("is already open"))
                 {
-                    log.Info("SerialPort already opened", Ioe);
+                    log.Info("SerialPort already opened", ex);
                 } else { 
-					log.Error("unknows Excption: ", Ioe);	
+					log.Error("unknows Excption: ", ex);	
 					throw; 
 				}
             }
@@ -466,7 +466,7 @@ namespace System.IO.Ports
             }
         }
 
-        private void WatchdogElapsedEventHandler(object sender, System.Timers.ElapsedEventArgs s)
+        private void WatchdogElapsedEventHandler(object sender, System.Timers.ElapsedEventArgs e)
         {
             // In broadcast mode a late timer tick is ignored.
             if (RequestEnabled)
