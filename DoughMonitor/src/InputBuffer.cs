@@ -11,7 +11,7 @@ namespace DoughMonitor
     public class InputBuffer : IDisposable
     {
        
-        private readonly int maxLenght;
+        private readonly int maxLength;
 
         private bool disposedValue; // To detect redundant calls
 
@@ -21,7 +21,7 @@ namespace DoughMonitor
         /// <param name="length">The maximum number of values to be buffered</param>
         public InputBuffer(int length)
         {
-            maxLenght = length;
+            maxLength = length;
             Filled = false;
         }
 
@@ -40,7 +40,7 @@ namespace DoughMonitor
         /// <value>
         /// The maximum length.
         /// </value>
-        public int MaxLength => maxLenght;
+        public int MaxLength => maxLength;
 
         /// <summary>
         /// Once the count exceeds the maximum, the oldest value is dropped, so the count never
@@ -50,7 +50,7 @@ namespace DoughMonitor
         public void Enqueue(double item)
         {
             BufferQueue.Enqueue(item);
-            if (BufferQueue.Count > maxLenght)
+            if (BufferQueue.Count > maxLength)
             {
                 BufferQueue.Dequeue();
                 Filled = true;
@@ -123,22 +123,22 @@ namespace DoughMonitor
         {
             double[] values = BufferQueue.ToArray();
             int n = BufferQueue.Count;
-            double x = 0, xx = 0, xy, y = 0, yy;
+            double x = 0, xx = 0, xy, y = 0;
             for (int i = 0; i < n; i++)
             {
                 x += i;
                 y += values[i];
             }
 
-            double x_ = x / n;
-            double y_ = y / n;
+            double meanX = x / n;
+            double meanY = y / n;
 
             xx = 0;
             xy = 0;
             for (int i = 0; i < n; i++)
             {
-                double dx = x_ - i;
-                double dy = y_ - values[i];
+                double dx = meanX - i;
+                double dy = meanY - values[i];
                 xx += dx * dx;
                 xy += dx * dy;
             }

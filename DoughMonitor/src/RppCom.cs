@@ -27,7 +27,7 @@ namespace DoughMonitor
         };
 
 
-        protected ILog gp = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        protected ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         protected readonly bool addNewLine = true;
         protected bool isRequesting = true;
@@ -42,7 +42,7 @@ namespace DoughMonitor
 
         public RppCom(string comPortName)
         {
-            gp = LogManager.GetLogger(declaringType + " *" + comPortName + "*");
+            log = LogManager.GetLogger(declaringType + " *" + comPortName + "*");
             ComPortName = comPortName;
             // The semaphore is named after the port, so every RppCom instance and every process
             // using the same port name shares one slot.
@@ -56,7 +56,7 @@ namespace DoughMonitor
             catch (SemaphoreFullException) { }
             catch (Exception ex)
             {
-                gp.Warn("Semaphore Initialisation Error: ", ex);
+                log.Warn("Semaphore Initialisation Error: ", ex);
             }
             IsSerialPortValid = false;
             // The port must open before the SerialCommunicator is created. If the check fails, the
@@ -64,7 +64,7 @@ namespace DoughMonitor
             PingSerialPort(comPortName);
             if (!IsSerialPortValid)
             {
-                gp.Warn("Invalid SerialPort");
+                log.Warn("Invalid SerialPort");
                 // The caller gets no object to dispose, so the semaphore is released here.
                 ComSemaphore.Dispose();
                 throw new System.IO.IOException(comPortName + " is invalid:  no Test results.");
@@ -72,7 +72,7 @@ namespace DoughMonitor
             SerialCom = new SerialCommunicator(comPortName, 19200);
             AddHandler();
             AsyncAutoReset = new AsyncAutoResetEvent(false);
-            gp.Debug("End of RppCom Constructor");
+            log.Debug("End of RppCom Constructor");
         }
 
 
@@ -88,7 +88,7 @@ namespace DoughMonitor
             ComSemaphore = toCopy.ComSemaphore;
             isBroadcasting = toCopy.isBroadcasting;
             isRequesting = toCopy.isRequesting;
-            gp = toCopy.gp;
+            log = toCopy.log;
             SensorId = toCopy.SensorId;
             SensorIdHasLeadingZeros = toCopy.SensorIdHasLeadingZeros;
             IsSerialPortValid = toCopy.IsSerialPortValid;
@@ -99,21 +99,21 @@ namespace DoughMonitor
 
         protected void RemoveHandler()
         {
-            SerialCom.ResponseReceived -= new EventHandler<ReceivedEventArgs>(SerialCom_ResponseReceived);
-            SerialCom.TimeOut -= new EventHandler<TimeOutEventArgs>(SerialCom_TimeOut);
-            SerialCom.BroadcastReceived -= new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
+            SerialCom.ResponseReceived -= SerialCom_ResponseReceived;
+            SerialCom.TimeOut -= SerialCom_TimeOut;
+            SerialCom.BroadcastReceived -= SerialBroadcastReceivedEventHandler;
         }
 
         protected void AddHandler()
         {
-            SerialCom.ResponseReceived += new EventHandler<ReceivedEventArgs>(SerialCom_ResponseReceived);
-            SerialCom.TimeOut += new EventHandler<TimeOutEventArgs>(SerialCom_TimeOut);
+            SerialCom.ResponseReceived += SerialCom_ResponseReceived;
+            SerialCom.TimeOut += SerialCom_TimeOut;
             // Only a copy of a broadcasting instance starts out broadcasting.
-            if (isBroadcasting) { SerialCom.BroadcastReceived += new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler); }
+            if (isBroadcasting) { SerialCom.BroadcastReceived += SerialBroadcastReceivedEventHandler; }
         }
 
 
-        protected async Task<string> Request(string RequestMessage, bool addNewline)
+        protected async Task<string> Request(string requestMessage, bool addNewline)
         {
 
             if (!IsRetrying)
@@ -122,22 +122,22 @@ namespace DoughMonitor
             }
             if (RequestLogIsOn)
             {
-                gp.Debug("Start Request: ~" + RequestMessage + "~  RetryCount: " + RetryCount);
+                log.Debug("Start Request: ~" + requestMessage + "~  RetryCount: " + RetryCount);
             }
             // Cleared before sending, so a reply that comes back at once is kept.
             Response = "";
             try
             {
-                await Task.Run(new Action(() =>
+                await Task.Run(() =>
                 {
                     try
                     {
-                        SerialCom.Request(RequestMessage, addNewLine);
+                        SerialCom.Request(requestMessage, addNewLine);
                     }
                     catch (CommandInProgressException ex)
                     {
-                        gp.Info("Exception securely catched in Task:", ex);
-                        IsRetrying = (--RetryCount < 2) ? true : false;
+                        log.Info("Exception securely catched in Task:", ex);
+                        IsRetrying = --RetryCount < 2;
                     }
                     catch (CommandFailedException ex)
                     {
@@ -148,22 +148,22 @@ namespace DoughMonitor
                     }
                     catch (UnauthorizedAccessException ex)
                     {
-                        gp.Warn(ex.Message);
+                        log.Warn(ex.Message);
                     }
                     catch (System.IO.IOException ex)
                     {
-                        gp.Warn(ex.Message, ex);
+                        log.Warn(ex.Message, ex);
                         OnConnectionError(new ExceptionEventArgs(ex));
                     }
-                }));
+                });
             }
             catch (CommandInProgressException ex)
             {
-                gp.Info("Exception securely catched:", ex);
+                log.Info("Exception securely catched:", ex);
             }
             catch (System.Reflection.TargetInvocationException ex)
             {
-                gp.Info("Exception securely catched:", ex);
+                log.Info("Exception securely catched:", ex);
             }
             catch (System.IO.IOException ex)
             {
@@ -172,14 +172,14 @@ namespace DoughMonitor
             }
             catch (Exception ex)
             {
-                gp.Fatal("Unexpected Exception in Request", ex);
+                log.Fatal("Unexpected Exception in Request", ex);
             }
             finally
             {
                 // The finally block runs before the wait below. With RetryCount 0 it sets
                 // IsRetrying and moves the count to 1. A reply arriving in the wait clears
                 // IsRetrying again through SerialCom_ResponseReceived.
-                IsRetrying = (RetryCount++ < 2) ? true : false;
+                IsRetrying = RetryCount++ < 2;
             }
 
             await AsyncAutoReset.WaitAsync(TimeSpan.FromMilliseconds(WaitTime));
@@ -189,20 +189,20 @@ namespace DoughMonitor
             // resend again.
             if (string.IsNullOrEmpty(Response))
             {
-                IsRetrying = (RetryCount++ < 2) ? true : false;
-                gp.Debug("Empty Response -> Increased RetryCount: " + (RetryCount - 1) + " to " + RetryCount);
+                IsRetrying = RetryCount++ < 2;
+                log.Debug("Empty Response -> Increased RetryCount: " + (RetryCount - 1) + " to " + RetryCount);
             }
             if (IsRetrying)
             {
                 WaitTime = 2600;
                 // The nested call writes the shared Response, so the value returned below is
                 // whatever the resend received.
-                await Request(RequestMessage, addNewline);
+                await Request(requestMessage, addNewline);
             }
             string returnString = Response.Replace("\r", "/r").Replace("\n", "/n");
             if (RequestLogIsOn)
             {
-                gp.Info("Request:" + RequestMessage + " Answer: ~" + returnString + "~");
+                log.Info("Request:" + requestMessage + " Answer: ~" + returnString + "~");
             }
             // RequestLogIsOn switches back on after every request, so a caller that wants a quiet
             // request must clear it before each call.
@@ -229,12 +229,12 @@ namespace DoughMonitor
             // "&m" and an empty line sent after the setting is accepted.
             if (respString.Contains("&J") && !respString.Contains(":J"))
             {
-                gp.Debug("Sensor is in Menu Mode");
+                log.Debug("Sensor is in Menu Mode");
                 isInMenu = true;
             }
-            if (!(respString.Contains(">>") | isInMenu))
+            if (!(respString.Contains(">>") || isInMenu))
             {
-                gp.Warn("No correct Answer for &J");
+                log.Warn("No correct Answer for &J");
                 // RetryBroadcast counts across the recursive calls. The first failure makes it 1
                 // and tries again, and the second makes it 2, resets it and gives up, so there are
                 // at most two attempts.
@@ -243,19 +243,19 @@ namespace DoughMonitor
                     RetryBroadcast = 0;
                     return false;
                 }
-                gp.Info("Retry Broadcast: " + RetryBroadcast);
+                log.Info("Retry Broadcast: " + RetryBroadcast);
                 return await EnableBroadcast();
             }
             respString = await Request("1", addNewLine);
-            if (!(respString.Contains("01 :J,")))
+            if (!respString.Contains("01 :J,"))
             {
-                gp.Warn("No correct Answer for &J = 1");
+                log.Warn("No correct Answer for &J = 1");
                 if (++RetryBroadcast == 2)
                 {
                     RetryBroadcast = 0;
                     return false;
                 }
-                gp.Info("Retry Broadcast: " + RetryBroadcast);
+                log.Info("Retry Broadcast: " + RetryBroadcast);
                 return await EnableBroadcast();
             }
             if (isInMenu)
@@ -265,13 +265,13 @@ namespace DoughMonitor
                 isInMenu = false;
             }
             SerialCom.EnableBroadcast();
-            gp.Debug("EnableBroadcast Add Handler");
+            log.Debug("EnableBroadcast Add Handler");
             IsBroadcasting = true;
             RetryBroadcast = 0;
             // The handler is removed before it is added, so repeated enables never subscribe it
             // twice.
-            SerialCom.BroadcastReceived -= new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
-            SerialCom.BroadcastReceived += new EventHandler<ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
+            SerialCom.BroadcastReceived -= SerialBroadcastReceivedEventHandler;
+            SerialCom.BroadcastReceived += SerialBroadcastReceivedEventHandler;
             return true;
         }
 
@@ -284,12 +284,12 @@ namespace DoughMonitor
             string respString = await Request("&J", addNewLine);
             if (respString.Contains("&J") && !respString.Contains(":J"))
             {
-                gp.Debug("Sensor is in Menu Mode");
+                log.Debug("Sensor is in Menu Mode");
                 isInMenu = true;
             }
-            if (!(respString.Contains(">>") | isInMenu))
+            if (!(respString.Contains(">>") || isInMenu))
             {
-                gp.Warn("No correct Answer for &J = 0");
+                log.Warn("No correct Answer for &J = 0");
                 if (++RetryBroadcast == 2)
                 {
                     RetryBroadcast = 0;
@@ -298,9 +298,9 @@ namespace DoughMonitor
                 return await DisableBroadcast();
             }
             respString = await Request("0", addNewLine);
-            if (!(respString.Contains("00 :J,")))
+            if (!respString.Contains("00 :J,"))
             {
-                gp.Warn("No correct Answer for &J = 0");
+                log.Warn("No correct Answer for &J = 0");
                 if (++RetryBroadcast == 2)
                 {
                     RetryBroadcast = 0;
@@ -314,7 +314,7 @@ namespace DoughMonitor
                 respString = await Request("", addNewLine);
                 isInMenu = false;
             }
-            SerialCom.BroadcastReceived -= new EventHandler<BlueSerial.ReceivedEventArgs>(SerialBroadcastReceivedEventHandler);
+            SerialCom.BroadcastReceived -= SerialBroadcastReceivedEventHandler;
             RetryBroadcast = 0;
             return true;
         }
@@ -323,7 +323,7 @@ namespace DoughMonitor
         {
             // The open runs on its own thread so that a hanging open holds the constructor for at
             // most 2000 ms. IsSerialPortValid is written by that thread and read after the join.
-            Thread thread = new Thread(new ParameterizedThreadStart(TestSerialPort));
+            Thread thread = new Thread(TestSerialPort);
             thread.Start(comPortName);
             if (!thread.Join(2000))
             {
@@ -331,14 +331,14 @@ namespace DoughMonitor
             }
         }
 
-        protected void TestSerialPort(object obj)
+        protected void TestSerialPort(object portName)
         {
             IsSerialPortValid = false;
-            if (!(obj is string))
+            if (!(portName is string))
             {
                 return;
             }
-            SerialPort serialPort = new SerialPort(obj as string, 19200);
+            SerialPort serialPort = new SerialPort(portName as string, 19200);
             try
             {
                 serialPort.Open();
@@ -355,11 +355,11 @@ namespace DoughMonitor
             {
                 // An IOException on Open is only logged. IsOpen is then false, so the port stays
                 // invalid.
-                gp.Info("IOException securely catched", ex);
+                log.Info("IOException securely catched", ex);
             }
             catch (Exception e)
             {
-                gp.Fatal("Unexpected Exception catched:", e);
+                log.Fatal("Unexpected Exception catched:", e);
                 return;
             }
             try
@@ -371,12 +371,12 @@ namespace DoughMonitor
                 }
                 else
                 {
-                    gp.Debug("SerialPort not validated");
+                    log.Debug("SerialPort not validated");
                 }
             }
             catch (ThreadInterruptedException)
             {
-                gp.Info(" TestSerialPort Thread interrupted");
+                log.Info(" TestSerialPort Thread interrupted");
             }
             finally
             {
@@ -393,7 +393,7 @@ namespace DoughMonitor
 
             try
             {
-                gp.Debug("Wait for GetId Access");
+                log.Debug("Wait for GetId Access");
                 isCommunicating = ComSemaphore.WaitOne(TimeSpan.FromSeconds(10));
                 if (!isCommunicating)
                 {
@@ -401,14 +401,14 @@ namespace DoughMonitor
                     // GetId, including an OverflowException from an id too large for int.
                     throw new CommandInProgressException("Due to a former commandSet which is still being processed, the new commandSet can't be processed at the moment");
                 }
-                gp.Debug("GetId Access granted");
+                log.Debug("GetId Access granted");
                 WaitTime = 2600;
                 string message = (await Request("&i", addNewLine)).Trim();
 
                 string m = message.Replace("\r", "").Replace("\n", "").Trim();
                 if (m.Contains("&i"))
                 {
-                    gp.Debug("getId in Menu Test: >" + m + "<");
+                    log.Debug("getId in Menu Test: >" + m + "<");
                 }
                 //echo is on and sensor is in menu mode
 
@@ -469,12 +469,12 @@ namespace DoughMonitor
                             SensorId = Convert.ToInt32(idString);
                             // From here on, log lines carry the sensor id instead of the port
                             // name.
-                            gp = LogManager.GetLogger(declaringType + " *" + SensorId + "*");
-                            return (Convert.ToInt32(idString));
+                            log = LogManager.GetLogger(declaringType + " *" + SensorId + "*");
+                            return Convert.ToInt32(idString);
                         }
                         catch (FormatException ex)
                         {
-                            gp.Fatal("sensor Id could not be parsed: >" + idString + "<", ex);
+                            log.Fatal("sensor Id could not be parsed: >" + idString + "<", ex);
                         }
                     }
                 }
@@ -482,7 +482,7 @@ namespace DoughMonitor
             }
             catch (Exception ex)
             {
-                gp.Fatal("Unknown Exception catched in GetId: ", ex);
+                log.Fatal("Unknown Exception catched in GetId: ", ex);
                 return null;
             }
             finally
@@ -493,7 +493,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -517,7 +517,7 @@ namespace DoughMonitor
                 string m = message.Replace("\r", "").Replace("\n", "").Trim();
                 if (m.Contains("&e"))
                 {
-                    gp.Debug("getConcentration in Menu Test: >" + m + "<");
+                    log.Debug("getConcentration in Menu Test: >" + m + "<");
                 }
                 //echo is on and sensor is in menu mode
                 if (m == "&e" || (m.Contains(":E,") && m.Contains("&e")))
@@ -534,7 +534,7 @@ namespace DoughMonitor
                 }
                 catch (FormatException e)
                 {
-                    gp.Info("GetRppInput:  ", e);
+                    log.Info("GetRppInput:  ", e);
                 }
                 return null;
             }
@@ -546,7 +546,7 @@ namespace DoughMonitor
             }
             catch (Exception e)
             {
-                gp.Fatal("Unknown unhandled Exception thrown in GetRppInput", e);
+                log.Fatal("Unknown unhandled Exception thrown in GetRppInput", e);
                 return null;
             }
             finally
@@ -557,7 +557,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -580,11 +580,11 @@ namespace DoughMonitor
                 {
                     SerialCom.EnableBroadcast();
                 }
-                return (response.Contains("Ok"));
+                return response.Contains("Ok");
             }
             catch (Exception ex)
             {
-                gp.Fatal("Unknown Exception catched in PerformOnePoint: ", ex);
+                log.Fatal("Unknown Exception catched in PerformOnePoint: ", ex);
                 return false;
             }
             finally
@@ -595,7 +595,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -618,11 +618,11 @@ namespace DoughMonitor
                 {
                     SerialCom.EnableBroadcast();
                 }
-                return (response.Contains("Ok"));
+                return response.Contains("Ok");
             }
             catch (Exception ex)
             {
-                gp.Fatal("Unknown Exception catched in PerformOnePoint: ", ex);
+                log.Fatal("Unknown Exception catched in PerformOnePoint: ", ex);
                 return false;
             }
             finally
@@ -633,7 +633,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -644,13 +644,13 @@ namespace DoughMonitor
             bool isCommunicating = false;
             try
             {
-                gp.Debug("Wait for GetSysInfo Access");
+                log.Debug("Wait for GetSysInfo Access");
                 isCommunicating = ComSemaphore.WaitOne(TimeSpan.FromSeconds(10));
                 if (!isCommunicating)
                 {
                     return string.Empty;
                 }
-                gp.Debug("GetSysInfo Access granted");
+                log.Debug("GetSysInfo Access granted");
                 // The system report is read with a longer response delay. The finally block always
                 // sets it back to 40, even when the semaphore was not obtained.
                 SerialCom.ResponseDelay = 100;
@@ -661,12 +661,12 @@ namespace DoughMonitor
                 {
                     SerialCom.EnableBroadcast();
                 }
-                var s3 = "Sensor 3: ";
+                var sensor3Marker = "Sensor 3: ";
                 // The report is accepted only when "No. of Calibrations 2Pt : " appears after
                 // "Sensor 3: ". Any other reply gives an empty string.
-                if (response.Contains(s3))
+                if (response.Contains(sensor3Marker))
                 {
-                    var index = response.IndexOf(s3);
+                    var index = response.IndexOf(sensor3Marker);
                     if (response.Substring(index).Contains("No. of Calibrations 2Pt : "))
                     {
                         return response;
@@ -683,7 +683,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
                 SerialCom.ResponseDelay = 40;
             }
@@ -712,7 +712,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -738,7 +738,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -758,7 +758,7 @@ namespace DoughMonitor
         /// </summary>
         public virtual async Task<double?> SetPressureThreshold(double newThreshold)
         {
-            gp.Debug("Enter SetPressureThreshold /RppCom");
+            log.Debug("Enter SetPressureThreshold /RppCom");
             bool isCommunicating = false;
             try
             {
@@ -815,7 +815,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in SetPressureThreshold"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in SetPressureThreshold"); }
                 }
             }
         }
@@ -847,19 +847,19 @@ namespace DoughMonitor
                 ans = await Request("BS", addNewLine);
                 if (!ans.Contains("CRITICAL ERROR"))
                 {
-                    gp.Fatal("Protocol Error - Wrong answer for >BS<");
+                    log.Fatal("Protocol Error - Wrong answer for >BS<");
                     return false;
                 }
                 ans = await Request("2P", addNewLine);
                 if (!ans.Contains("2P"))
                 {
-                    gp.Fatal("Protocol Error - Wrong answer for >2P<");
+                    log.Fatal("Protocol Error - Wrong answer for >2P<");
                     return false;
                 }
                 ans = await Request(valveOpen, addNewLine);
                 if (!ans.Contains(valveOpen))
                 {
-                    gp.Fatal("Protocol Error  Wrong answer for VaveOpen: >" + valveOpen + "<");
+                    log.Fatal("Protocol Error  Wrong answer for VaveOpen: >" + valveOpen + "<");
                     await Request("&m", addNewLine);
                     return false;
                 }
@@ -869,13 +869,13 @@ namespace DoughMonitor
                 ans = await Request("2P", addNewLine);
                 if (!ans.Contains("2P"))
                 {
-                    gp.Fatal("Protocol Error - Wrong answer for >2P<");
+                    log.Fatal("Protocol Error - Wrong answer for >2P<");
                     return false;
                 }
                 ans = await Request(valveSet, addNewLine);
                 if (!ans.Contains(valveSet))
                 {
-                    gp.Fatal("Protocol Error  Wrong answer for VaveSet: >" + valveSet + "<");
+                    log.Fatal("Protocol Error  Wrong answer for VaveSet: >" + valveSet + "<");
                     await Request("&m", addNewLine);
                     return false;
                 }
@@ -898,7 +898,7 @@ namespace DoughMonitor
                     }
                     catch (Exception e)
                     {
-                        gp.Fatal("Enable Broadcast Exception", e);
+                        log.Fatal("Enable Broadcast Exception", e);
                     }
                 }
                 if (isCommunicating)
@@ -907,7 +907,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -961,7 +961,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in GetId"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in GetId"); }
                 }
             }
         }
@@ -994,7 +994,7 @@ namespace DoughMonitor
                     {
                         ComSemaphore.Release();
                     }
-                    catch (SemaphoreFullException) { gp.Debug("Catched SemaphoreFull in SetValveState"); }
+                    catch (SemaphoreFullException) { log.Debug("Catched SemaphoreFull in SetValveState"); }
                 }
             }
         }
@@ -1018,19 +1018,19 @@ namespace DoughMonitor
             ans = await Request("BS", addNewLine);
             if (!ans.Contains("CRITICAL ERROR"))
             {
-                gp.Fatal("Protocol Error - Wrong answer for >BS<");
+                log.Fatal("Protocol Error - Wrong answer for >BS<");
                 return false;
             }
             ans = await Request("2P", addNewLine);
             if (!ans.Contains("2P"))
             {
-                gp.Fatal("Protocol Error - Wrong answer for >2P<");
+                log.Fatal("Protocol Error - Wrong answer for >2P<");
                 return false;
             }
             ans = await Request(valveStateValueString, addNewLine);
             if (!ans.Contains(valveStateValueString))
             {
-                gp.Fatal("Protocol Error  Wrong answer for VaveOpen: >" + valveStateValueString + "<");
+                log.Fatal("Protocol Error  Wrong answer for VaveOpen: >" + valveStateValueString + "<");
                 await Request("&m", addNewLine);
                 return false;
             }
@@ -1058,7 +1058,7 @@ namespace DoughMonitor
             }
             catch (FormatException ex)
             {
-                gp.Info("Broadcast, ", ex);
+                log.Info("Broadcast, ", ex);
             }
         }
 
@@ -1194,13 +1194,13 @@ namespace DoughMonitor
                             // still disposed.
                             ComSemaphore.Release();
                             ComSemaphore.Dispose();
-                            gp.Debug("Disposed Semaphore");
+                            log.Debug("Disposed Semaphore");
                         }
                     }
                     catch (SemaphoreFullException) { ComSemaphore.Dispose(); }
                     catch (Exception ex)
                     {
-                        gp.Fatal("Semaphore Exception in Dispose:", ex);
+                        log.Fatal("Semaphore Exception in Dispose:", ex);
                     }
                 }
                 disposedValue = true;

@@ -80,11 +80,11 @@ namespace DoughMonitor
             if (!resp.Contains(">>")) return null;
             resp = await Request(newThreshold.ToString('.', "G"), addNewLine);
             if (!resp.Contains(":U")) return null;
-            var arrResp = resp.Split(new[] { '\r', '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var tokens = resp.Split(new[] { '\r', '\n', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             // The reply is split on CR, LF and spaces, and the second-to-last token is read as the
             // threshold the probe echoed back. Invariant culture keeps a comma-decimal locale from
             // misreading it.
-            if (!double.TryParse(arrResp[arrResp.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double returnedThreshold)) return null;
+            if (!double.TryParse(tokens[tokens.Length - 2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double returnedThreshold)) return null;
             // The comparison is exact, so any rounding by the probe returns null and leaves the
             // cached threshold unchanged.
             if (newThreshold != returnedThreshold) return null;
@@ -113,14 +113,14 @@ namespace DoughMonitor
 
                 //let it ease down
                 await Task.Delay(500);
-                double? success = this.currentPressureThreshold;
+                double? confirmedThreshold = this.currentPressureThreshold;
                 // Skips resending when the cached threshold already equals ValveSet. The cache
                 // starts at 1 and changes only after a confirmed echo.
                 if (currentPressureThreshold != RaisingPowerProbe.ValveSet)
-                    success = await SetPressureThresholdInline(RaisingPowerProbe.ValveSet);
+                    confirmedThreshold = await SetPressureThresholdInline(RaisingPowerProbe.ValveSet);
 
 
-                if (success != RaisingPowerProbe.ValveSet) return false;
+                if (confirmedThreshold != RaisingPowerProbe.ValveSet) return false;
                 if (!await ChangeValveState(ValveState.UsePressureThreshold)) return false;
 
                 return true;
