@@ -327,7 +327,7 @@ namespace DoughMonitor
             this.label36.Name = "label36";
             this.label36.Size = new System.Drawing.Size(158, 18);
             this.label36.TabIndex = 18;
-            this.label36.Text =  global::DoughMonitor.Resources.ConstantStrings._SeperatorBar;
+            this.label36.Text =  global::DoughMonitor.Resources.ConstantStrings._SeparatorBar;
             this.label36.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // label1

@@ -428,7 +428,7 @@ namespace DoughMonitor
 
             if (HeadInfo.SignalTooLow)
             {
-                MessageBox.Show(LocalisationStrings.SignalToLow, LocalisationStrings.CouldNotStartMeasurement,
+                MessageBox.Show(LocalisationStrings.SignalTooLow, LocalisationStrings.CouldNotStartMeasurement,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
